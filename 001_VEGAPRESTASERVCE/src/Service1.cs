@@ -79,8 +79,6 @@ namespace VEGA_PRESTA_SERVİCE
 
         public void esitle(object sender, ElapsedEventArgs e)
         {
-            ServiceController serviceController = new ServiceController();
-            serviceController.ServiceName = "VEGA_PRESTA_SERVICE";
 
             List<string> notFoundStockCodes = new List<string>();
             int sayac = 0;
@@ -165,7 +163,7 @@ namespace VEGA_PRESTA_SERVİCE
                                             string vega_stokkodu = reader["vega_stokkodu"].ToString();
                                             int id_product = Convert.ToInt32(reader["id_product"].ToString());
                                            
-                                            string kalanStokSorgu = "SELECT\r\n                                                TBLSTOKLAR.IND,\r\n                                                TBLSTOKLAR.STOKKODU,\r\n                                                REPLACE(CAST(ISNULL(SUM(ISNULL(SH.GIREN,0)-ISNULL(SH.CIKAN,0)),0) as DECIMAL(18,2)), '.', ',') AS 'KalanMiktar'\r\n                                                FROM F0101TBLSTOKLAR AS TBLSTOKLAR\r\n                                                LEFT JOIN " + sorgu + " AS SH ON SH.STOKNO=TBLSTOKLAR.IND\r\n                                                WHERE  TBLSTOKLAR.IND>=100 AND (TBLSTOKLAR.STATUS = 1 OR TBLSTOKLAR.STATUS IS NULL ) AND TBLSTOKLAR.STOKKODU = @p1\r\n                                                GROUP BY\r\n                                                TBLSTOKLAR.IND,\r\n                                                TBLSTOKLAR.STOKKODU,\r\n                                                TBLSTOKLAR.KALAN\r\n                                                ORDER BY TBLSTOKLAR.IND";
+                                            string kalanStokSorgu = sqlConn.kalanStokSorgu(sorgu);
 
                                             SqlCommand sorgula = new SqlCommand(kalanStokSorgu, bgln.baglanti(vegaConnectionString));
                                             sorgula.Parameters.AddWithValue("@p1", vega_stokkodu);
@@ -324,8 +322,6 @@ namespace VEGA_PRESTA_SERVİCE
 
         public void lKontrol()
         {
-            ServiceController serviceController = new ServiceController();
-            serviceController.ServiceName = "VEGA_PRESTA_SERVICE";
           
             if (File.Exists(info_dosya))
             {

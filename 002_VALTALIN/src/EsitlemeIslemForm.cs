@@ -9,14 +9,11 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.IO;
 using Newtonsoft.Json;
-using VALTALIN.Models;
-using VALTALIN.Repository;
 using MySql.Data.MySqlClient;
 using System.Net.NetworkInformation;
 using ReaLTaiizor;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
-using ReaLTaiizor.Forms;
 
 namespace VALTALIN
 {
@@ -26,7 +23,7 @@ namespace VALTALIN
         private const int WS_MAXIMIZEBOX = 0x10000;
         private const int GWL_STYLE = -16;
 
-        private static string password = "YOUR_ENCRYPTION_PASSWORD";
+        private static string password = "<ENCRYPTION_PASSWORD>";
 
         /// <summary>
         /// Shape of one entry in eslestirilenStoklar.json. Only the stock code is kept.

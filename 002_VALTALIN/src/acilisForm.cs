@@ -38,7 +38,7 @@ namespace VALTALIN
         private System.Windows.Forms.Label label1;
 
         // Aes hex kodumuz
-        private static string password = "<AES_PASSWORD>";
+        private static string password = "<ENCRYPTION_PASSWORD>";
         private static SHA256 mySHA256 = SHA256.Create();
 
         public class Info

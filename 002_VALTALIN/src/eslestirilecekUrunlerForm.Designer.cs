@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
-using ReaLTaiizor.Enum.Poison;
 using ReaLTaiizor.Controls;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
@@ -32,7 +31,7 @@ namespace VALTALIN
         }
         string info_dosya = AppDomain.CurrentDomain.BaseDirectory + "\\info.json";
         AesEncrypt enc = new AesEncrypt();
-        private static string password = "CONFIG_ENCRYPTION_KEY_PLACEHOLDER";
+        private static string password = "<ENCRYPTION_PASSWORD>";
         private static SHA256 mySHA256 = SHA256.Create();
         byte[] sifre = mySHA256.ComputeHash(Encoding.ASCII.GetBytes(password));
         byte[] iv = new byte[16];
@@ -519,93 +518,15 @@ namespace VALTALIN
                         int columnIndex1 = presta_stok_datagrid.SelectedCells[0].RowIndex;
                         string id = presta_stok_datagrid.Rows[columnIndex1].Cells[0].Value.ToString();
                         string prestastokkodu = presta_stok_datagrid.Rows[columnIndex1].Cells[2].Value.ToString();
-                        int char_codee = 0;
-                        if (prestastokkodu == "" || prestastokkodu == null)
+                        if (eslestir(connectionString, id, prestastokkodu, esitlenecek_urun_idd, esitlenecek_stok_koduu, esitlenecek_mal_cinsii))
                         {
-                            prestastokkodu = esitlenecek_stok_koduu;
-                            char_codee = 1;
-                        }
-                        MySqlConnection vegaesitlenencon = new MySqlConnection(connectionString);
-                        string vegaesitlenenquery = "SELECT * FROM vega_esitlenen_urunler WHERE vega_stokkodu = @p1";
-                        MySqlCommand vegaesitleneninsertcommand = new MySqlCommand(vegaesitlenenquery, vegaesitlenencon);
-                        vegaesitleneninsertcommand.Parameters.AddWithValue("@p1", esitlenecek_stok_koduu);
-                        vegaesitlenencon.Open();
-                        using (MySqlDataReader vegaesitlenenreader = vegaesitleneninsertcommand.ExecuteReader())
-                        {
-                            if (!vegaesitlenenreader.HasRows)
+                            this.Invoke(new Action(() =>
                             {
-                                MySqlConnection prestaesitlenencon = new MySqlConnection(connectionString);
-                                string prestaesitlenenquery = "SELECT * FROM vega_esitlenen_urunler WHERE presta_stok_kodu = @p1";
-                                MySqlCommand prestaesitleneninsertcommand = new MySqlCommand(prestaesitlenenquery, prestaesitlenencon);
-                                prestaesitleneninsertcommand.Parameters.AddWithValue("@p1", prestastokkodu);
-                                prestaesitlenencon.Open();
-                                using (MySqlDataReader prestaesitlenenreader = prestaesitleneninsertcommand.ExecuteReader())
-                                {
-                                    if (!prestaesitlenenreader.HasRows)
-                                    {
-                                        MySqlConnection con2 = new MySqlConnection(connectionString);
-                                        string query2 = "INSERT INTO vega_esitlenen_urunler SET id_product= @p1, presta_stok_kodu=@p2, vega_stok_id = @p3, vega_stokkodu = @p4, vega_mal_cinsi = @p5";
-                                        MySqlCommand insertcommand = new MySqlCommand(query2, con2);
-                                        insertcommand.Parameters.AddWithValue("@p1", Convert.ToInt32(id));
-                                        insertcommand.Parameters.AddWithValue("@p2", prestastokkodu);
-                                        insertcommand.Parameters.AddWithValue("@p3", esitlenecek_urun_idd);
-                                        insertcommand.Parameters.AddWithValue("@p4", esitlenecek_stok_koduu);
-                                        insertcommand.Parameters.AddWithValue("@p5", esitlenecek_mal_cinsii);
-                                        con2.Open();
-                                        int inserted = insertcommand.ExecuteNonQuery();
-                                        con2.Close();
-                                        if (inserted > 0)
-                                        {
-                                            if (char_codee == 1)
-                                            {
-                                                MySqlConnection con3 = new MySqlConnection(connectionString);
-                                                string query3 = "UPDATE ps_product SET reference = @p1 WHERE id_product = @p2";
-                                                MySqlCommand updatecommand = new MySqlCommand(query3, con3);
-                                                updatecommand.Parameters.AddWithValue("@p1", prestastokkodu);
-                                                updatecommand.Parameters.AddWithValue("@p2", Convert.ToInt32(id));
-                                                con3.Open();
-                                                int update = updatecommand.ExecuteNonQuery();
-                                                con3.Close();
-                                            }
-
-                                            string filePath = AppDomain.CurrentDomain.BaseDirectory + "\\eslestirilenStoklar.json";
-                                            List<Product> savedFiles;
-                                            if (File.Exists(filePath))
-                                            {
-                                                string existingJson = File.ReadAllText(filePath);
-                                                savedFiles = JsonConvert.DeserializeObject<List<Product>>(existingJson);
-                                            }
-                                            else
-                                            {
-                                                savedFiles = new List<Product>(); // Dosya yoksa yeni bir liste oluştur
-                                            }
-                                            var fileSavedFiles = new Product { StokKodu= esitlenecek_stok_koduu};
-                                            savedFiles.Add(fileSavedFiles);
-                                            string json = JsonConvert.SerializeObject(savedFiles, Formatting.Indented);
-                                            File.WriteAllText(filePath, json);
-                                            MessageBox.Show("Ürünler başarıyla eşitlendi.", "Bilgi", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                            this.Invoke(new Action(() =>
-                                            {
-                                                urunEsitleForm eslestforms = (urunEsitleForm)Application.OpenForms["urunEsitleForm"];
-                                                eslestforms.esitlenenUrunCek();
-                                                Close();
-                                            }));
-
-                                        }
-                                    }
-                                    else
-                                    {
-                                        MessageBox.Show("İlgili presta Shop ürünü başka bir ürünle eşleştirildiğinden işlem gerçekleşmedi.", "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    }
-                                }
-                                prestaesitlenencon.Close();
-                            }
-                            else
-                            {
-                                MessageBox.Show("Bu Vega One Ürününü zaten eşleştirmişsiniz!", "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            }
+                                urunEsitleForm eslestforms = (urunEsitleForm)Application.OpenForms["urunEsitleForm"];
+                                eslestforms.esitlenenUrunCek();
+                                Close();
+                            }));
                         }
-                        vegaesitlenencon.Close();
                     }
                     catch (Exception ex)
                     {
@@ -615,6 +536,100 @@ namespace VALTALIN
                 progressIndicator1.Visible = false;
                 progressIndicator1.BackColor = SystemColors.AppWorkspace;
             }
+        }
+
+        /// <summary>
+        /// Links shop product id (reference prestastokkodu; when it has none, the Vega code, which is then
+        /// written to ps_product.reference) to a Vega One stock item unless either side is already linked,
+        /// adds the Vega code to eslestirilenStoklar.json and shows the outcome. True once linked;
+        /// vegaEslestirilecekUrunlerForm links through it too.
+        /// </summary>
+        internal static bool eslestir(string connectionString, string id, string prestastokkodu, int esitlenecek_urun_idd, string esitlenecek_stok_koduu, string esitlenecek_mal_cinsii)
+        {
+            bool eslesti = false;
+            int char_codee = 0;
+            if (prestastokkodu == "" || prestastokkodu == null)
+            {
+                prestastokkodu = esitlenecek_stok_koduu;
+                char_codee = 1;
+            }
+            MySqlConnection vegaesitlenencon = new MySqlConnection(connectionString);
+            string vegaesitlenenquery = "SELECT * FROM vega_esitlenen_urunler WHERE vega_stokkodu = @p1";
+            MySqlCommand vegaesitleneninsertcommand = new MySqlCommand(vegaesitlenenquery, vegaesitlenencon);
+            vegaesitleneninsertcommand.Parameters.AddWithValue("@p1", esitlenecek_stok_koduu);
+            vegaesitlenencon.Open();
+            using (MySqlDataReader vegaesitlenenreader = vegaesitleneninsertcommand.ExecuteReader())
+            {
+                if (!vegaesitlenenreader.HasRows)
+                {
+                    MySqlConnection prestaesitlenencon = new MySqlConnection(connectionString);
+                    string prestaesitlenenquery = "SELECT * FROM vega_esitlenen_urunler WHERE presta_stok_kodu = @p1";
+                    MySqlCommand prestaesitleneninsertcommand = new MySqlCommand(prestaesitlenenquery, prestaesitlenencon);
+                    prestaesitleneninsertcommand.Parameters.AddWithValue("@p1", prestastokkodu);
+                    prestaesitlenencon.Open();
+                    using (MySqlDataReader prestaesitlenenreader = prestaesitleneninsertcommand.ExecuteReader())
+                    {
+                        if (!prestaesitlenenreader.HasRows)
+                        {
+                            MySqlConnection con2 = new MySqlConnection(connectionString);
+                            string query2 = "INSERT INTO vega_esitlenen_urunler SET id_product= @p1, presta_stok_kodu=@p2, vega_stok_id = @p3, vega_stokkodu = @p4, vega_mal_cinsi = @p5";
+                            MySqlCommand insertcommand = new MySqlCommand(query2, con2);
+                            insertcommand.Parameters.AddWithValue("@p1", Convert.ToInt32(id));
+                            insertcommand.Parameters.AddWithValue("@p2", prestastokkodu);
+                            insertcommand.Parameters.AddWithValue("@p3", esitlenecek_urun_idd);
+                            insertcommand.Parameters.AddWithValue("@p4", esitlenecek_stok_koduu);
+                            insertcommand.Parameters.AddWithValue("@p5", esitlenecek_mal_cinsii);
+                            con2.Open();
+                            int inserted = insertcommand.ExecuteNonQuery();
+                            con2.Close();
+                            if (inserted > 0)
+                            {
+                                if (char_codee == 1)
+                                {
+                                    MySqlConnection con3 = new MySqlConnection(connectionString);
+                                    string query3 = "UPDATE ps_product SET reference = @p1 WHERE id_product = @p2";
+                                    MySqlCommand updatecommand = new MySqlCommand(query3, con3);
+                                    updatecommand.Parameters.AddWithValue("@p1", prestastokkodu);
+                                    updatecommand.Parameters.AddWithValue("@p2", Convert.ToInt32(id));
+                                    con3.Open();
+                                    int update = updatecommand.ExecuteNonQuery();
+                                    con3.Close();
+                                }
+
+                                string filePath = AppDomain.CurrentDomain.BaseDirectory + "\\eslestirilenStoklar.json";
+                                List<Product> savedFiles;
+                                if (File.Exists(filePath))
+                                {
+                                    string existingJson = File.ReadAllText(filePath);
+                                    savedFiles = JsonConvert.DeserializeObject<List<Product>>(existingJson);
+                                }
+                                else
+                                {
+                                    savedFiles = new List<Product>(); // Dosya yoksa yeni bir liste oluştur
+                                }
+                                var fileSavedFiles = new Product { StokKodu= esitlenecek_stok_koduu};
+                                savedFiles.Add(fileSavedFiles);
+                                string json = JsonConvert.SerializeObject(savedFiles, Formatting.Indented);
+                                File.WriteAllText(filePath, json);
+                                MessageBox.Show("Ürünler başarıyla eşitlendi.", "Bilgi", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                eslesti = true;
+
+                            }
+                        }
+                        else
+                        {
+                            MessageBox.Show("İlgili presta Shop ürünü başka bir ürünle eşleştirildiğinden işlem gerçekleşmedi.", "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                    }
+                    prestaesitlenencon.Close();
+                }
+                else
+                {
+                    MessageBox.Show("Bu Vega One Ürününü zaten eşleştirmişsiniz!", "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+            vegaesitlenencon.Close();
+            return eslesti;
         }
         private void presta_stok_datagrid_MouseDown(object sender, MouseEventArgs e)
         {

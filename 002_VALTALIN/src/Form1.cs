@@ -589,21 +589,11 @@ ORDER BY
             bgln.baglanti(con_string).Close();
         }
         /// <summary>
-        /// Same paging query as stok_cek, with a text filter added. When the matched-items file is
-        /// absent, the match column is left empty here, whereas stok_cek writes "Hayır".
+        /// The search batch of stok_cek_search: page pageNumber of the active items matching @search,
+        /// pageData rows a page. vegaEslestirilecekUrunlerForm sends it too.
         /// </summary>
-        private void stok_cek_search(string con_string, string sorgu, int pageDataa, int pageNumberr,string search)
+        public static string stokAramaSorgusu(string sorgu, int pageData, int pageNumber)
         {
-            int pageData = pageDataa;
-            int pageNumber = pageNumberr;
-
-            DataTable dt = new DataTable();
-            dt.Columns.Add("ID", typeof(string));
-            dt.Columns.Add("STOKKODU", typeof(string));
-            dt.Columns.Add("MALIN CİNSİ", typeof(string));
-            dt.Columns.Add("KALAN MİKTAR", typeof(string));
-            dt.Columns.Add("BIRIM", typeof(string));
-            dt.Columns.Add("ESLESTİRİLDİMİ", typeof(string));
             string sqlLine = "DECLARE @PageSize INT = " + pageData + "; DECLARE @PageNumber INT = " + pageNumber + "; \n";
             string sqlLine2 = @"
 
@@ -670,6 +660,25 @@ ORDER BY
     IND;
 ";
             sqlLine = sqlLine + sqlLine2;
+            return sqlLine;
+        }
+        /// <summary>
+        /// Same paging query as stok_cek, with a text filter added. When the matched-items file is
+        /// absent, the match column is left empty here, whereas stok_cek writes "Hayır".
+        /// </summary>
+        private void stok_cek_search(string con_string, string sorgu, int pageDataa, int pageNumberr,string search)
+        {
+            int pageData = pageDataa;
+            int pageNumber = pageNumberr;
+
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ID", typeof(string));
+            dt.Columns.Add("STOKKODU", typeof(string));
+            dt.Columns.Add("MALIN CİNSİ", typeof(string));
+            dt.Columns.Add("KALAN MİKTAR", typeof(string));
+            dt.Columns.Add("BIRIM", typeof(string));
+            dt.Columns.Add("ESLESTİRİLDİMİ", typeof(string));
+            string sqlLine = stokAramaSorgusu(sorgu, pageData, pageNumber);
             SqlCommand cmd = new SqlCommand(sqlLine, bgln.baglanti(con_string));
             // The term is passed as a parameter; null becomes "", and '%%' matches every row. The
             // filter checks IND, STOKKODU, MALINCINSI, the stored KALAN column (not the computed

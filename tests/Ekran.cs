@@ -1,0 +1,144 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace VALTALIN.Tests
+{
+    /// <summary>
+    /// A form under test. All forms run on one UI thread for the whole run: Mono posts every await
+    /// continuation to the thread that first ran WinForms, so that thread must outlive every test.
+    /// </summary>
+    public sealed class Ekran<T> : IDisposable where T : Form
+    {
+        public T Form { get; }
+
+        public Ekran(Func<T> olustur)
+        {
+            Ekran.Temizle();
+            Form = Ekran.Ui(() =>
+            {
+                T form = olustur();
+                form.Show();
+                return form;
+            });
+        }
+
+        /// <summary>Calls one of the form's own (private) members on the UI thread.</summary>
+        public object Cagir(string uye, params object[] args) => Ekran.Ui(() => Ekran.Cagir(Form, uye, args));
+
+        /// <summary>The same, without waiting: for handlers that open a modal dialog.</summary>
+        public void Baslat(string uye, params object[] args) => Ekran.Baslat(() => Ekran.Cagir(Form, uye, args));
+
+        public R Alan<R>(string alan) => Ekran.Alan<R>(Form, alan);
+
+        public void Dispose() => Ekran.Temizle();
+    }
+
+    public static class Ekran
+    {
+        static Form host;
+        static readonly ManualResetEventSlim hazir = new ManualResetEventSlim();
+
+        static Ekran()
+        {
+            // Application.Exit (acilisForm's refusal) ends the loop; a new one starts on the same thread.
+            var thread = new Thread(() =>
+            {
+                while (true)
+                {
+                    var form = new Form { ShowInTaskbar = false, WindowState = FormWindowState.Minimized, Text = "test host" };
+                    form.Load += (s, e) => { host = form; hazir.Set(); };
+                    form.FormClosed += (s, e) => hazir.Reset();
+                    Application.Run(form);
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        public static R Ui<R>(Func<R> is_)
+        {
+            Assert.True(hazir.Wait(30000), "no UI thread");
+            return (R)host.Invoke(is_);
+        }
+
+        public static void Ui(Action is_) => Ui<object>(() => { is_(); return null; });
+
+        public static void Baslat(Action is_)
+        {
+            Assert.True(hazir.Wait(30000), "no UI thread");
+            host.BeginInvoke(is_);
+        }
+
+        public static object Cagir(object hedef, string uye, params object[] args) =>
+            hedef.GetType().GetMethod(uye, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(hedef, args);
+
+        public static R Alan<R>(object hedef, string alan) =>
+            (R)hedef.GetType().GetField(alan, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(hedef);
+
+        /// <summary>Open forms of a type, on whatever thread they run.</summary>
+        public static F[] Acik<F>() where F : Form
+        {
+            while (true)
+            {
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().OfType<F>().Where(f => f != host && !f.IsDisposed).ToArray();
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
+        }
+
+        static Form[] MesajKutulari() => Acik<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToArray();
+
+        static string Metin(Form kutu) => Alan<string>(kutu, "msgbox_text");
+
+        /// <summary>Waits until the condition holds, failing with the text of any open message box.</summary>
+        public static void Bekle(Func<bool> kosul, int saniye = 30)
+        {
+            DateTime son = DateTime.Now.AddSeconds(saniye);
+            while (!kosul())
+            {
+                Assert.True(DateTime.Now < son, "timed out; open message boxes: " + string.Join(" | ", MesajKutulari().Select(Metin)));
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>Waits for a message box, answers it and returns its text.</summary>
+        public static string Mesaj(DialogResult cevap = DialogResult.OK, int saniye = 30)
+        {
+            Form kutu = null;
+            Bekle(() => (kutu = MesajKutulari().FirstOrDefault()) != null, saniye);
+            string metin = Metin(kutu);
+            kutu.Invoke(new Action(() => kutu.DialogResult = cevap));
+            Bekle(() => kutu.IsDisposed || !kutu.Visible);
+            return metin;
+        }
+
+        /// <summary>Closes every form a test left open, the newest first.</summary>
+        public static void Temizle()
+        {
+            Bekle(() =>
+            {
+                Form son = Acik<Form>().LastOrDefault();
+                if (son == null)
+                {
+                    return true;
+                }
+                son.BeginInvoke(new Action(() =>
+                {
+                    if (son.GetType().Name == "MessageBoxForm") son.DialogResult = DialogResult.Cancel;
+                    else son.Close();
+                }));
+                Thread.Sleep(200);
+                return false;
+            });
+        }
+    }
+}
