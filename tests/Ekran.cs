@@ -80,6 +80,22 @@ namespace VALTALIN.Tests
         public static R Alan<R>(object hedef, string alan) =>
             (R)hedef.GetType().GetField(alan, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(hedef);
 
+        /// <summary>Selects a grid row and clicks an item of the grid's context menu, as a right-click does
+        /// (under Mono only the right-click itself sets the menu's SourceControl).</summary>
+        public static void MenudenSec(DataGridView grid, int satir, string oge) => Baslat(() =>
+        {
+            grid.ClearSelection();
+            grid.Rows[satir].Selected = true;
+            grid.ContextMenuStrip.Show(grid, new System.Drawing.Point(5, 5));
+            Cagir(grid.ContextMenuStrip, "SetSourceControl", grid);
+            grid.ContextMenuStrip.Items[oge].PerformClick();
+            grid.ContextMenuStrip.Close();
+        });
+
+        /// <summary>The grid's rows as text, without the new-row placeholder.</summary>
+        public static string[][] Satirlar(DataGridView grid) => Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+            .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value?.ToString()).ToArray()).ToArray());
+
         /// <summary>Open forms of a type, on whatever thread they run.</summary>
         public static F[] Acik<F>() where F : Form
         {
@@ -105,7 +121,8 @@ namespace VALTALIN.Tests
             DateTime son = DateTime.Now.AddSeconds(saniye);
             while (!kosul())
             {
-                Assert.True(DateTime.Now < son, "timed out; open message boxes: " + string.Join(" | ", MesajKutulari().Select(Metin)));
+                Assert.True(DateTime.Now < son, "timed out; open forms: " + string.Join(", ", Acik<Form>().Select(f => f.GetType().Name))
+                    + "; message boxes: " + string.Join(" | ", MesajKutulari().Select(Metin)));
                 Thread.Sleep(100);
             }
         }

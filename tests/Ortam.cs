@@ -39,6 +39,8 @@ namespace VALTALIN.Tests
                 p.WaitForExit();
                 Assert.True(p.ExitCode == 0, hata);
             }
+            MySqlConnection.ClearAllPools();
+            System.Data.SqlClient.SqlConnection.ClearAllPools();
             foreach (string dosya in new[] { InfoDosya, StokDosya, Path.Combine(Dizin, "update_history.json") })
             {
                 File.Delete(dosya);
@@ -50,14 +52,14 @@ namespace VALTALIN.Tests
         }
 
         /// <summary>Writes info.json as the settings screen does, pointing at the stand-ins.</summary>
-        public static void Ayarla(string vegaAut = "Windows Authentication", string dakika = "1")
+        public static void Ayarla(string vegaAut = "Windows Authentication", string dakika = "1", string vegaDbs = "vega_one")
         {
             AesEncrypt enc = new AesEncrypt();
             byte[] sifre = SHA256.Create().ComputeHash(Encoding.ASCII.GetBytes("<ENCRYPTION_PASSWORD>"));
             Func<string, string> e = s => enc.EncryptString(s, sifre, new byte[16]);
             var info = new Dictionary<string, string>
             {
-                ["vega_aut"] = e(vegaAut), ["vega_srv"] = e("localhost"), ["vega_dbs"] = e("vega_one"), ["vega_usr"] = e("vega"), ["vega_psw"] = e("vega"),
+                ["vega_aut"] = e(vegaAut), ["vega_srv"] = e("localhost"), ["vega_dbs"] = e(vegaDbs), ["vega_usr"] = e("vega"), ["vega_psw"] = e("vega"),
                 ["presta_srv"] = e("localhost"), ["presta_dbs"] = e("presta"), ["presta_usr"] = e("presta"), ["presta_psw"] = e("presta"),
                 ["servis_calisma_zamani"] = dakika, ["stok_sorgu"] = "F0101TBLSTOKHAREKETLERI",
             };

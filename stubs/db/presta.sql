@@ -16,9 +16,9 @@ CREATE TABLE ps_stock_available (
   quantity INT NOT NULL DEFAULT 0,
   PRIMARY KEY (id_product, id_product_attribute)
 ) DEFAULT CHARSET=utf8mb4;
--- Products 1-30 carry Vega codes STK100-STK129 as reference, 31-36 have none, 37-40 other codes.
+-- Products 1-30 carry Vega codes STK100-STK129 as reference, 31-36 have none, 37-60 other codes.
 INSERT INTO ps_product (id_product, reference)
-WITH RECURSIVE n AS (SELECT 1 AS i UNION ALL SELECT i + 1 FROM n WHERE i < 40)
+WITH RECURSIVE n AS (SELECT 1 AS i UNION ALL SELECT i + 1 FROM n WHERE i < 60)
 SELECT i, CASE WHEN i <= 30 THEN CONCAT('STK', 99 + i) WHEN i <= 36 THEN '' ELSE CONCAT('PS-', i) END FROM n;
 INSERT INTO ps_product_lang (id_product, id_lang, name)
 SELECT id_product, 10, CONCAT(ELT(1 + id_product % 5, 'Vida', 'Somun', 'Pul', 'Cıvata', 'Perçin'), ' Mağaza ', id_product) FROM ps_product
