@@ -83,15 +83,17 @@ if [ -n "${VEGA_UPDATE_VERSION:-}" ] && [ "$VEGA_UPDATE_VERSION" != 1.0.17 ]; th
   zip -q -j "$web/VEGA_PRESTA_DOWN/VALTALIN_ESITLEME.zip" "$state/VALTALIN_ESITLEME.msi"
 fi
 grep -q ' updates.example$' /etc/hosts || echo '127.0.0.1 updates.example' >>/etc/hosts
+# The certificate and key live beside the system's own, made once per machine: Mono's store keeps the
+# first certificate it took for a subject, so a new one would not be trusted.
 ca=/usr/local/share/ca-certificates/updates-example.crt
-[ -f "$state/updates.crt" ] || openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=updates.example \
-  -addext subjectAltName=DNS:updates.example -keyout "$state/updates.key" -out "$state/updates.crt" 2>/dev/null
-if ! cmp -s "$state/updates.crt" "$ca"; then
-  cp "$state/updates.crt" "$ca"
+key=/etc/ssl/private/updates-example.key
+if [ ! -f "$ca" ] || [ ! -f "$key" ]; then
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=updates.example \
+    -addext subjectAltName=DNS:updates.example -keyout "$key" -out "$ca" 2>/dev/null
   update-ca-certificates >/dev/null 2>&1
 fi
 if ! listening 443; then
-  (cd "$web" && setsid nohup openssl s_server -WWW -quiet -accept 127.0.0.1:443 -cert "$state/updates.crt" -key "$state/updates.key" >>"$state/updates.log" 2>&1 </dev/null &)
+  (cd "$web" && setsid nohup openssl s_server -WWW -quiet -accept 127.0.0.1:443 -cert "$ca" -key "$key" >>"$state/updates.log" 2>&1 </dev/null &)
 fi
 wait_for curl -sf -o /dev/null https://updates.example/VEGA_PRESTA_DOWN/update.txt
 echo "stubs: MariaDB, KDC (VEGA.LOCAL), VegaSqlServer on 127.0.0.1:$port and https://updates.example are up"

@@ -23,7 +23,7 @@ namespace VALTALIN
             {
                 try
                 {
-                    veritabaniAyarForm.Info ayar = veritabaniAyarForm.ayarOku();
+                    Form1.Info ayar = veritabaniAyarForm.ayarOku();
                     if (ayar == null)
                     {
                         MessageBox.Show("Veritabanı bilgilerinize ulaşılamadı. Lütfen kontrol edin.");

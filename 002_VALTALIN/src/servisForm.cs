@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace VALTALIN
 {
-    public partial class servisForm : Form
+    public partial class servisForm : sekmeliForm
     {
         public servisForm()
         {
@@ -36,42 +36,6 @@ namespace VALTALIN
             });
             progressIndicator1.Visible = false;
             servis_durum_bilgi.Text = durum;
-        }
-
-        private void urun_eslestirme_tab_Click(object sender, EventArgs e)
-        {
-            Hide();
-            Form1 form = new Form1();
-            form.ShowDialog();
-            this.Close();
-        }
-
-        private void urun_esitleme_tab_Click(object sender, EventArgs e)
-        {
-            Hide();
-            esitlemeIslemForm form = new esitlemeIslemForm();
-            form.ShowDialog();
-            this.Close();
-        }
-
-        private void veritabani_ayar_tab_Click(object sender, EventArgs e)
-        {
-            Hide();
-            veritabaniAyarForm form = new veritabaniAyarForm();
-            form.ShowDialog();
-            this.Close();
-        }
-
-        private void sekme_MouseEnter(object sender, EventArgs e)
-        {
-            Control sekme = (Control)sender;
-            (sekme is Label ? sekme.Parent : sekme).BackColor = System.Drawing.Color.White;
-        }
-
-        private void sekme_MouseLeave(object sender, EventArgs e)
-        {
-            Control sekme = (Control)sender;
-            (sekme is Label ? sekme.Parent : sekme).BackColor = System.Drawing.Color.Gainsboro;
         }
     }
 }

@@ -49,7 +49,7 @@ namespace VALTALIN
             {
                 try
                 {
-                    veritabaniAyarForm.Info ayar = veritabaniAyarForm.ayarOku();
+                    Form1.Info ayar = veritabaniAyarForm.ayarOku();
                     if (ayar != null)
                     {
                         connectionString = veritabaniAyarForm.prestaBaglanti(ayar);

@@ -47,7 +47,7 @@ namespace VALTALIN
             {
                 try
                 {
-                    veritabaniAyarForm.Info ayar = veritabaniAyarForm.ayarOku();
+                    Form1.Info ayar = veritabaniAyarForm.ayarOku();
                     if (ayar != null)
                     {
                         vegaConnectionString = veritabaniAyarForm.vegaBaglanti(ayar);

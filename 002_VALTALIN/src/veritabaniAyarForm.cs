@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace VALTALIN
 {
-    public partial class veritabaniAyarForm : Form
+    public partial class veritabaniAyarForm : sekmeliForm
     {
         private static string info_dosya = AppDomain.CurrentDomain.BaseDirectory + "\\info.json";
         private static AesEncrypt enc = new AesEncrypt();
@@ -16,26 +16,6 @@ namespace VALTALIN
         private static SHA256 mySHA256 = SHA256.Create();
         private static byte[] sifre = mySHA256.ComputeHash(Encoding.ASCII.GetBytes(password));
         private static byte[] iv = new byte[16];
-
-        /// <summary>
-        /// One entry of info.json, as Form1 and Service1 read it: every field is stored encrypted except
-        /// servis_calisma_zamani (minutes) and stok_sorgu (the Vega stock-movement source).
-        /// </summary>
-        public class Info
-        {
-            public int id { get; set; }
-            public string vega_aut { get; set; }
-            public string vega_srv { get; set; }
-            public string vega_dbs { get; set; }
-            public string vega_usr { get; set; }
-            public string vega_psw { get; set; }
-            public string presta_srv { get; set; }
-            public string presta_dbs { get; set; }
-            public string presta_usr { get; set; }
-            public string presta_psw { get; set; }
-            public string servis_calisma_zamani { get; set; }
-            public string stok_sorgu { get; set; }
-        }
 
         public veritabaniAyarForm()
         {
@@ -46,21 +26,21 @@ namespace VALTALIN
         /// Reads info.json and returns its last entry decrypted, as the other forms read it; null when
         /// the file does not exist.
         /// </summary>
-        public static Info ayarOku()
+        public static Form1.Info ayarOku()
         {
             if (!File.Exists(info_dosya))
             {
                 return null;
             }
-            Info ayar = null;
-            foreach (var kvp in JsonConvert.DeserializeObject<Dictionary<int, List<Info>>>(File.ReadAllText(info_dosya)))
+            Form1.Info ayar = null;
+            foreach (var kvp in JsonConvert.DeserializeObject<Dictionary<int, List<Form1.Info>>>(File.ReadAllText(info_dosya)))
             {
-                foreach (Info item in kvp.Value)
+                foreach (Form1.Info item in kvp.Value)
                 {
                     ayar = item;
                 }
             }
-            return new Info
+            return new Form1.Info
             {
                 id = ayar.id,
                 vega_aut = enc.DecryptString(ayar.vega_aut, sifre, iv),
@@ -80,7 +60,7 @@ namespace VALTALIN
         /// <summary>
         /// Form1's rule: only "Windows Authentication" logs in with Integrated Security.
         /// </summary>
-        public static string vegaBaglanti(Info ayar)
+        public static string vegaBaglanti(Form1.Info ayar)
         {
             if (ayar.vega_aut == "Windows Authentication")
             {
@@ -89,7 +69,7 @@ namespace VALTALIN
             return $"Data Source={ayar.vega_srv};Initial Catalog={ayar.vega_dbs};User Id={ayar.vega_usr};Password={ayar.vega_psw};";
         }
 
-        public static string prestaBaglanti(Info ayar)
+        public static string prestaBaglanti(Form1.Info ayar)
         {
             return $"Server={ayar.presta_srv};Database={ayar.presta_dbs};Uid={ayar.presta_usr};Pwd='{ayar.presta_psw}';charset=utf8mb4;";
         }
@@ -99,7 +79,7 @@ namespace VALTALIN
             vega_aut.SelectedIndex = 0;
             try
             {
-                Info ayar = ayarOku();
+                Form1.Info ayar = ayarOku();
                 if (ayar != null)
                 {
                     vega_aut.SelectedItem = ayar.vega_aut;
@@ -147,7 +127,7 @@ namespace VALTALIN
             }
             try
             {
-                Info ayar = new Info
+                Form1.Info ayar = new Form1.Info
                 {
                     id = 1,
                     vega_aut = enc.EncryptString(vega_aut.Text, sifre, iv),
@@ -162,7 +142,7 @@ namespace VALTALIN
                     servis_calisma_zamani = servis_calisma_zamani.Text.Trim(),
                     stok_sorgu = stok_sorgu.Text.Trim()
                 };
-                Dictionary<int, List<Info>> ayarlar = new Dictionary<int, List<Info>> { { ayar.id, new List<Info> { ayar } } };
+                Dictionary<int, List<Form1.Info>> ayarlar = new Dictionary<int, List<Form1.Info>> { { ayar.id, new List<Form1.Info> { ayar } } };
                 File.WriteAllText(info_dosya, JsonConvert.SerializeObject(ayarlar));
                 MessageBox.Show("Ayarlarınız başarıyla kaydedildi.", "Bilgi", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -170,42 +150,6 @@ namespace VALTALIN
             {
                 MessageBox.Show(ex.ToString(), "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-        }
-
-        private void urun_eslestirme_tab_Click(object sender, EventArgs e)
-        {
-            Hide();
-            Form1 form = new Form1();
-            form.ShowDialog();
-            this.Close();
-        }
-
-        private void urun_esitleme_tab_Click(object sender, EventArgs e)
-        {
-            Hide();
-            esitlemeIslemForm form = new esitlemeIslemForm();
-            form.ShowDialog();
-            this.Close();
-        }
-
-        private void servis_durum_tab_Click(object sender, EventArgs e)
-        {
-            Hide();
-            servisForm form = new servisForm();
-            form.ShowDialog();
-            this.Close();
-        }
-
-        private void sekme_MouseEnter(object sender, EventArgs e)
-        {
-            Control sekme = (Control)sender;
-            (sekme is Label ? sekme.Parent : sekme).BackColor = System.Drawing.Color.White;
-        }
-
-        private void sekme_MouseLeave(object sender, EventArgs e)
-        {
-            Control sekme = (Control)sender;
-            (sekme is Label ? sekme.Parent : sekme).BackColor = System.Drawing.Color.Gainsboro;
         }
     }
 }
