@@ -29,6 +29,7 @@ namespace VALTALIN
                         MessageBox.Show("Veritabanı bilgilerinize ulaşılamadı. Lütfen kontrol edin.");
                         return;
                     }
+                    string vegaConnectionString = veritabaniAyarForm.vegaBaglanti(ayar);
                     string connectionString = veritabaniAyarForm.prestaBaglanti(ayar);
                     List<KeyValuePair<int, string>> esitlenenUrunler = new List<KeyValuePair<int, string>>();
                     using (MySqlConnection conn = new MySqlConnection(connectionString))
@@ -47,7 +48,7 @@ namespace VALTALIN
                     for (int i = 0; i < esitlenenUrunler.Count; i++)
                     {
                         this.Invoke(new Action(() => durum_bilgi.Text = (i + 1) + " / " + esitlenenUrunler.Count + " ürün eşitleniyor..."));
-                        string hata = urunEsitleForm.stokEsitle(veritabaniAyarForm.vegaBaglanti(ayar), connectionString, ayar.stok_sorgu, esitlenenUrunler[i].Value, esitlenenUrunler[i].Key);
+                        string hata = urunEsitleForm.stokEsitle(vegaConnectionString, connectionString, ayar.stok_sorgu, esitlenenUrunler[i].Value, esitlenenUrunler[i].Key);
                         if (hata == null)
                         {
                             guncellenen++;
