@@ -96,9 +96,11 @@ namespace VALTALIN.Tests
         public static string[][] Satirlar(DataGridView grid) => Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
             .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value?.ToString()).ToArray()).ToArray());
 
-        /// <summary>Open forms of a type, on whatever thread they run.</summary>
+        /// <summary>Open forms of a type, on whatever thread they run. It waits for the UI thread first:
+        /// WinForms must not start up on two threads at once.</summary>
         public static F[] Acik<F>() where F : Form
         {
+            Assert.True(hazir.Wait(30000), "no UI thread");
             while (true)
             {
                 try
