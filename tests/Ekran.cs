@@ -80,12 +80,15 @@ namespace VALTALIN.Tests
         public static R Alan<R>(object hedef, string alan) =>
             (R)hedef.GetType().GetField(alan, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(hedef);
 
-        /// <summary>Selects a grid row and clicks an item of the grid's context menu, as a right-click does
-        /// (under Mono only the right-click itself sets the menu's SourceControl).</summary>
+        /// <summary>Right-clicks a grid row and clicks an item of the grid's context menu, as a user does: the
+        /// grid handles the press itself (under Mono only the right-click sets the menu's SourceControl).</summary>
         public static void MenudenSec(DataGridView grid, int satir, string oge) => Baslat(() =>
         {
-            grid.ClearSelection();
-            grid.Rows[satir].Selected = true;
+            int sutun = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).First().Index;
+            var hucre = grid.GetCellDisplayRectangle(sutun, satir, false);
+            var tik = new MouseEventArgs(MouseButtons.Right, 1, hucre.X + 5, hucre.Y + hucre.Height / 2, 0);
+            Cagir(grid, "OnMouseDown", tik);
+            Cagir(grid, "OnMouseUp", tik);
             grid.ContextMenuStrip.Show(grid, new System.Drawing.Point(5, 5));
             Cagir(grid.ContextMenuStrip, "SetSourceControl", grid);
             grid.ContextMenuStrip.Items[oge].PerformClick();

@@ -27,16 +27,23 @@ namespace VALTALIN.Tests
             Ekran.Bekle(() => Ekran.Satirlar(grid).Length == satir);
         }
 
-        [Fact]
-        public void The_match_detail_lists_the_items_links_and_copies_its_quantity_to_them()
+        /// <summary>Opens Form1 on the sample data and waits for its first page of Vega items.</summary>
+        static Ekran<Form1> Stoklar(out DataGridView stoklar)
         {
             Ortam.Sifirla();
             Ortam.Ayarla();
-            using (var ekran = new Ekran<Form1>(() => new Form1()))
+            var ekran = new Ekran<Form1>(() => new Form1());
+            Ekran.Mesaj();
+            DataGridView grid = stoklar = ekran.Alan<DataGridView>("stok_datagrid");
+            Ekran.Bekle(() => Ekran.Satirlar(grid).Length == 100);
+            return ekran;
+        }
+
+        [Fact]
+        public void The_match_detail_lists_the_items_links_and_copies_its_quantity_to_them()
+        {
+            using (var ekran = Stoklar(out DataGridView stoklar))
             {
-                Ekran.Mesaj();
-                DataGridView stoklar = ekran.Alan<DataGridView>("stok_datagrid");
-                Ekran.Bekle(() => Ekran.Satirlar(stoklar).Length == 100);
                 Ekran.Baslat(() =>
                 {
                     stoklar.Rows[0].Selected = true;
@@ -53,6 +60,17 @@ namespace VALTALIN.Tests
                 Assert.Equal("25", Ortam.Deger("SELECT quantity FROM ps_stock_available WHERE id_product = 1").ToString());
                 Assert.Equal("25", Ekran.Satirlar(grid)[0][3]);
                 Assert.NotEqual("", Ekran.Satirlar(grid)[0][5]);
+            }
+        }
+
+        [Fact]
+        public void Eslesme_Detayi_from_the_right_click_menu_opens_the_clicked_items_match_detail()
+        {
+            using (var ekran = Stoklar(out DataGridView stoklar))
+            {
+                Ekran.MenudenSec(stoklar, 1, "eslesmeDetay");
+                urunEsitleForm detay = Bekle<urunEsitleForm>();
+                Assert.Equal("STK101", Ekran.Ui(() => Ekran.Alan<Label>(detay, "stok_kodu_bilgi").Text));
             }
         }
 

@@ -288,6 +288,7 @@ namespace VALTALIN
 			this.stok_datagrid.Margin = new System.Windows.Forms.Padding(4);
 			this.stok_datagrid.Name = "stok_datagrid";
 			this.stok_datagrid.RowHeadersWidth = 51;
+			this.stok_datagrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
 			this.stok_datagrid.Size = new System.Drawing.Size(877, 445);
 			this.stok_datagrid.TabIndex = 57;
 			this.stok_datagrid.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.stok_datagrid_CellDoubleClick);

@@ -135,6 +135,7 @@ namespace VALTALIN
             this.presta_stok_datagrid.Margin = new System.Windows.Forms.Padding(4);
             this.presta_stok_datagrid.Name = "presta_stok_datagrid";
             this.presta_stok_datagrid.RowHeadersWidth = 51;
+            this.presta_stok_datagrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.presta_stok_datagrid.Size = new System.Drawing.Size(877, 493);
             this.presta_stok_datagrid.TabIndex = 48;
             this.presta_stok_datagrid.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.presta_stok_datagrid_CellMouseLeave);

@@ -66,6 +66,7 @@ namespace VALTALIN
             this.vega_stok_datagrid.Location = new System.Drawing.Point(6, 79);
             this.vega_stok_datagrid.Size = new System.Drawing.Size(877, 493);
             this.vega_stok_datagrid.Name = "vega_stok_datagrid";
+            this.vega_stok_datagrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.vega_stok_datagrid.TabIndex = 3;
             this.vega_stok_datagrid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.vega_stok_datagrid_MouseDown);
             this.vega_stok_datagrid.RowPrePaint += new System.Windows.Forms.DataGridViewRowPrePaintEventHandler(this.vega_stok_datagrid_RowPrePaint);
