@@ -27,22 +27,12 @@ namespace VALTALIN.Tests
             Ekran.Bekle(() => Ekran.Satirlar(grid).Length == satir);
         }
 
-        /// <summary>Opens Form1 on the sample data and waits for its first page of Vega items.</summary>
-        static Ekran<Form1> Stoklar(out DataGridView stoklar)
-        {
-            Ortam.Sifirla();
-            Ortam.Ayarla();
-            var ekran = new Ekran<Form1>(() => new Form1());
-            Ekran.Mesaj();
-            DataGridView grid = stoklar = ekran.Alan<DataGridView>("stok_datagrid");
-            Ekran.Bekle(() => Ekran.Satirlar(grid).Length == 100);
-            return ekran;
-        }
-
         [Fact]
         public void The_match_detail_lists_the_items_links_and_copies_its_quantity_to_them()
         {
-            using (var ekran = Stoklar(out DataGridView stoklar))
+            Ortam.Sifirla();
+            Ortam.Ayarla();
+            using (var ekran = Form1Tests.Ac(out DataGridView stoklar, out _))
             {
                 Ekran.Baslat(() =>
                 {
@@ -66,7 +56,9 @@ namespace VALTALIN.Tests
         [Fact]
         public void Eslesme_Detayi_from_the_right_click_menu_opens_the_clicked_items_match_detail()
         {
-            using (var ekran = Stoklar(out DataGridView stoklar))
+            Ortam.Sifirla();
+            Ortam.Ayarla();
+            using (var ekran = Form1Tests.Ac(out DataGridView stoklar, out _))
             {
                 Ekran.MenudenSec(stoklar, 1, "eslesmeDetay");
                 urunEsitleForm detay = Bekle<urunEsitleForm>();

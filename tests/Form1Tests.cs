@@ -11,7 +11,8 @@ namespace VALTALIN.Tests
 {
     public class Form1Tests
     {
-        static Ekran<Form1> Ac(out DataGridView grid, out Label sayfa)
+        /// <summary>Opens Form1 and waits for its first page of Vega items.</summary>
+        internal static Ekran<Form1> Ac(out DataGridView grid, out Label sayfa)
         {
             var ekran = new Ekran<Form1>(() => new Form1());
             Assert.Equal("The method or operation is not implemented.", Ekran.Mesaj());
