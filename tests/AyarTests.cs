@@ -24,7 +24,7 @@ namespace VALTALIN.Tests
         public void Saved_settings_are_read_back_by_Form1_and_the_service_and_shown_again()
         {
             Ortam.Sifirla();
-            string[] degerler = { "localhost", "vega_one", "vega", "v3ga;pw", "localhost", "presta", "presta", "presta", "15", "F0101TBLSTOKHAREKETLERI" };
+            string[] degerler = { "localhost", "vega_one", "vega", "v3ga;pw şİ", "localhost", "presta", "presta", "presta", "15", "F0101TBLSTOKHAREKETLERI" };
             using (var ekran = new Ekran<veritabaniAyarForm>(() => new veritabaniAyarForm()))
             {
                 Doldur(ekran, degerler);
@@ -37,7 +37,7 @@ namespace VALTALIN.Tests
             byte[] sifre = SHA256.Create().ComputeHash(Encoding.ASCII.GetBytes("<ENCRYPTION_PASSWORD>"));
             Form1.Info form1 = JsonConvert.DeserializeObject<Dictionary<int, List<Form1.Info>>>(json).Single().Value.Single();
             Assert.Equal("SQL Server Authentication", enc.DecryptString(form1.vega_aut, sifre, new byte[16]));
-            Assert.Equal("v3ga;pw", enc.DecryptString(form1.vega_psw, sifre, new byte[16]));
+            Assert.Equal("v3ga;pw şİ", enc.DecryptString(form1.vega_psw, sifre, new byte[16]));
             Service1.Info servis = JsonConvert.DeserializeObject<Dictionary<int, List<Service1.Info>>>(json).Single().Value.Single();
             Assert.Equal("localhost", enc.DecryptString(servis.vega_srv, sifre, new byte[16]));
             Assert.Equal("presta", enc.DecryptString(servis.presta_dbs, sifre, new byte[16]));

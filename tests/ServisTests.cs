@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Timers;
 using VEGA_PRESTA_SERVİCE;
@@ -25,6 +26,20 @@ namespace VALTALIN.Tests
                 Ekran.Bekle(() => Log().Contains("Stok Kodu : STK999 bulunamadı."));
                 Assert.Contains("Servisi kullanabilmek için yetkiniz bulunmamaktadır.", Log());
                 Assert.Equal(2 * 60 * 1000, Ekran.Alan<Timer>(servis, "timer").Interval);
+
+                // Vega's "23,50" is read with its decimal comma on a machine whose culture writes a dot.
+                Ortam.Calistir("UPDATE ps_stock_available SET quantity = 0");
+                CultureInfo kultur = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+                try
+                {
+                    servis.esitle(null, null);
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = kultur;
+                }
+                Assert.Equal(24, Convert.ToInt32(Ortam.Deger("SELECT quantity FROM ps_stock_available WHERE id_product = 2")));
             }
             finally
             {

@@ -20,7 +20,7 @@ namespace VEGA_PRESTA_SERVİCE
         public string EncryptString(string plainText, byte[] key, byte[] iv)
         {
             // This is the object we will be using for this process
-            Aes aes = Aes.Create();
+            using Aes aes = Aes.Create();
 
             // Set AES to CBC mode (Cipher Block Chaining)
             aes.Mode = CipherMode.CBC;
@@ -32,18 +32,18 @@ namespace VEGA_PRESTA_SERVİCE
             aes.IV = iv;
 
             // Create our output stream
-            MemoryStream outputStream = new MemoryStream();
+            using MemoryStream outputStream = new MemoryStream();
 
             // Call our CreateEncryptor that will take our aes object and turn it into
             // a Crypto Transform Interface
-            ICryptoTransform aesEncryptor = aes.CreateEncryptor();
+            using ICryptoTransform aesEncryptor = aes.CreateEncryptor();
 
             // Instantiate our CryptoStream object with our output stream, encryptor, and the
             // mode of Write
-            CryptoStream cryptoStream = new CryptoStream(outputStream, aesEncryptor, CryptoStreamMode.Write);
+            using CryptoStream cryptoStream = new CryptoStream(outputStream, aesEncryptor, CryptoStreamMode.Write);
 
-            // Encode our plainText as a series of bytes
-            byte[] plainBytes = System.Text.Encoding.ASCII.GetBytes(plainText);
+            // Encode our plainText as a series of UTF-8 bytes, so Turkish letters survive the round trip
+            byte[] plainBytes = System.Text.Encoding.UTF8.GetBytes(plainText);
 
             // Write our encoded bytes with our CryptoStream
             cryptoStream.Write(plainBytes, 0, plainBytes.Length);
@@ -61,7 +61,7 @@ namespace VEGA_PRESTA_SERVİCE
             // Return our Base64 version of the encrypted string
             string CipherText = Convert.ToBase64String(cipherTextBytes, 0, cipherTextBytes.Length);
 
-            // Output length is a padded multiple of 16 bytes; 10 ASCII bytes become 16 bytes,
+            // Output length is a padded multiple of 16 bytes; 10 UTF-8 bytes become 16 bytes,
             // shown as 24 Base64 characters.
             return CipherText;
         }
@@ -73,7 +73,7 @@ namespace VEGA_PRESTA_SERVİCE
         public string DecryptString(string cipherText, byte[] key, byte[] iv)
         {
             // This is the object we will be using for this process
-            Aes aes = Aes.Create();
+            using Aes aes = Aes.Create();
 
             // Set AES to CBC mode (Cipher Block Chaining)
             aes.Mode = CipherMode.CBC;
@@ -83,15 +83,15 @@ namespace VEGA_PRESTA_SERVİCE
             aes.IV = iv;
 
             // Create our output stream
-            MemoryStream outputStream = new MemoryStream();
+            using MemoryStream outputStream = new MemoryStream();
 
             // Call our CreateDecryptor that will take our AesObject and turn it into
             // a Crypto Transform Interface
-            ICryptoTransform aesDecryptor = aes.CreateDecryptor();
+            using ICryptoTransform aesDecryptor = aes.CreateDecryptor();
 
             // Instantiate our CryptoStream object with our output stream, decryptor, and the
             // mode of Write
-            CryptoStream cryptoStream = new CryptoStream(outputStream, aesDecryptor, CryptoStreamMode.Write);
+            using CryptoStream cryptoStream = new CryptoStream(outputStream, aesDecryptor, CryptoStreamMode.Write);
 
             // This will be string that we return to the caller
             string DecryptedString = string.Empty;
@@ -111,8 +111,8 @@ namespace VEGA_PRESTA_SERVİCE
                 // Get our decrypted text from our outputstream object
                 byte[] DecryptBytes = outputStream.ToArray();
 
-                // Convert our decrypted byte array representation to ASCII String
-                DecryptedString = System.Text.Encoding.ASCII.GetString(DecryptBytes, 0, DecryptBytes.Length);
+                // Convert our decrypted byte array representation to a UTF-8 String
+                DecryptedString = System.Text.Encoding.UTF8.GetString(DecryptBytes, 0, DecryptBytes.Length);
             }
             finally
             {

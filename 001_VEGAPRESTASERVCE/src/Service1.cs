@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
@@ -173,8 +174,9 @@ namespace VEGA_PRESTA_SERVİCE
                                                 {
                                                     while (dr.Read())
                                                     {
-                                                        double kalanMiktar = Convert.ToDouble(dr["KalanMiktar"].ToString());
-                                                        MySqlConnection baglan = new MySqlConnection(connectionString);
+                                                        // KalanMiktar comes with a decimal comma ("7,50"), whatever the service's own culture.
+                                                        double kalanMiktar = Convert.ToDouble(dr["KalanMiktar"].ToString(), new CultureInfo("tr-TR"));
+                                                        using MySqlConnection baglan = new MySqlConnection(connectionString);
                                                         string updateQuery = @"UPDATE ps_stock_available 
                                                             SET quantity = @p1 
                                                             WHERE 

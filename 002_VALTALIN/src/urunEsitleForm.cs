@@ -191,7 +191,7 @@ namespace VALTALIN
                 {
                     return "Stok Kodu : " + vega_stokkodu + " bulunamadı.";
                 }
-                double kalanMiktar = Convert.ToDouble(dr["KalanMiktar"].ToString());
+                double kalanMiktar = Convert.ToDouble(dr["KalanMiktar"].ToString(), new System.Globalization.CultureInfo("tr-TR"));
                 using (MySqlConnection baglan = new MySqlConnection(prestaConnectionString))
                 {
                     baglan.Open();
