@@ -55,6 +55,9 @@ namespace VALTALIN.Tests
                 Assert.Equal("Sayfa 2 / 2", Ekran.Ui(() => sayfa.Text));
                 Assert.Equal(50, Tikla(ekran, grid, "pictureBox2_Click").Length);
                 Assert.Equal(11, Ara(ekran, grid, "Mağaza 3").Length);
+                // A product is found by its id too, here one whose name no longer holds it.
+                Ortam.Calistir("UPDATE ps_product_lang SET name = 'Pul' WHERE id_product = 33");
+                Assert.Contains(Ara(ekran, grid, "33"), s => s[0] == "33");
 
                 string[][] bagli = Tikla(ekran, grid, "eslestirilen_presta_urunleri_Click");
                 Assert.Equal(new[] { "STK100", "STK101", "STK999" }, bagli.Select(s => s[5]).OrderBy(s => s));
@@ -69,6 +72,11 @@ namespace VALTALIN.Tests
                 string[][] percin = Ara(ekran, grid, "Perçin");
                 Assert.Equal(12, percin.Length);
                 Assert.All(percin, s => Assert.StartsWith("Perçin", s[1]));
+                Assert.Contains(Ara(ekran, grid, "33"), s => s[0] == "33");
+                // With no product found, the right-click menu does not open.
+                Assert.Empty(Ara(ekran, grid, "yok böyle"));
+                Ekran.Ui(() => grid.ContextMenuStrip.Show(grid, new Point(5, 5)));
+                Assert.False(Ekran.Ui(() => grid.ContextMenuStrip.Visible));
 
                 Assert.Equal(50, Tikla(ekran, grid, "pictureBox3_Click").Length);
                 Assert.Equal("Sayfa 1 / 2", Ekran.Ui(() => sayfa.Text));

@@ -99,6 +99,12 @@ namespace VALTALIN.Tests
                 Ekran.Ui(() => Ekran.Cagir(liste, "pictureBox2_Click", null, EventArgs.Empty));
                 Ekran.Bekle(() => Ekran.Ui(() => sayfa.Text) == "Sayfa 1 / 3");
 
+                Ekran.Ui(() => Ekran.Alan<TextBox>(liste, "stok_ara").Text = "STK1");
+                Ekran.Bekle(() => Ekran.Ui(() => sayfa.Text) == "Sayfa 1 / 2");
+                Ekran.Ui(() => Ekran.Cagir(liste, "pictureBox1_Click", null, EventArgs.Empty));
+                Ekran.Bekle(() => Ekran.Ui(() => sayfa.Text) == "Sayfa 2 / 2");
+                // A new term is searched from its first page, and one that finds nothing empties the list.
+                Ara(liste, "yok böyle", grid, 0);
                 Ara(liste, "Mağaza 31", grid, 1);
                 Assert.Equal("", Ekran.Satirlar(grid)[0][2]);
                 Ekran.MenudenSec(grid, 0, "eslestirItem");

@@ -66,7 +66,7 @@ namespace VALTALIN.Tests
                 };
                 Assert.Equal("Sayfa 1 / 2 | Toplam 125 kayıttan 1 - 100 arasındaki kayıtlar listeleniyor", etiket());
                 tikla("ileri_Click");
-                Assert.Equal("Sayfa 2 / 2 | Toplam 125 kayıttan 101 - 200 arasındaki kayıtlar listeleniyor", etiket());
+                Assert.Equal("Sayfa 2 / 2 | Toplam 125 kayıttan 101 - 125 arasındaki kayıtlar listeleniyor", etiket());
                 tikla("ileri_Click");
                 Assert.Equal("Sayfa 2 / 2", Ekran.Ui(() => sayfa.Text));
                 tikla("pictureBox2_Click");
@@ -74,7 +74,7 @@ namespace VALTALIN.Tests
                 Assert.Equal("STK100", Ekran.Satirlar(grid)[0][1]);
 
                 Ekran.Ui(() => ara.Text = "STK2");
-                Ekran.Bekle(() => etiket() == "Sayfa 1 / 1 | Toplam 25 kayıttan 1 - 100 arasındaki kayıtlar listeleniyor");
+                Ekran.Bekle(() => etiket() == "Sayfa 1 / 1 | Toplam 25 kayıttan 1 - 25 arasındaki kayıtlar listeleniyor");
                 Ekran.Ui(() => ara.Text = "STK");
                 Ekran.Bekle(() => Ekran.Satirlar(grid).Length == 100);
                 tikla("ileri_Click");
@@ -84,9 +84,18 @@ namespace VALTALIN.Tests
                 Assert.Equal(100, Ekran.Satirlar(grid).Length);
                 tikla("ileri_Click");
 
-                ekran.Cagir("pictureBox3_Click", null, EventArgs.Empty);
-                Ekran.Bekle(() => Ekran.Ui(() => ara.Text) == "" && etiket() == "Sayfa 1 / 2 | Toplam 125 kayıttan 1 - 100 arasındaki kayıtlar listeleniyor"
-                    && Ekran.Satirlar(grid).Length == 100 && Ekran.Satirlar(grid)[0][1] == "STK100");
+                // Refreshing clears the search box on the UI thread, as a cross-thread check demands.
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    ekran.Cagir("pictureBox3_Click", null, EventArgs.Empty);
+                    Ekran.Bekle(() => Ekran.Ui(() => ara.Text) == "" && etiket() == "Sayfa 1 / 2 | Toplam 125 kayıttan 1 - 100 arasındaki kayıtlar listeleniyor"
+                        && Ekran.Satirlar(grid).Length == 100 && Ekran.Satirlar(grid)[0][1] == "STK100");
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = false;
+                }
             }
         }
 

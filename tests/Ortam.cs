@@ -24,8 +24,9 @@ namespace VALTALIN.Tests
         public static readonly string InfoDosya = Path.Combine(Dizin, "info.json");
         public static readonly string StokDosya = Path.Combine(Dizin, "eslestirilenStoklar.json");
 
-        /// <summary>Resets both databases and removes the files the programs keep beside themselves.</summary>
-        public static void Sifirla()
+        /// <summary>Resets both databases and removes the files the programs keep beside themselves; the
+        /// update server announces surum (the app's own version by default).</summary>
+        public static void Sifirla(string surum = null)
         {
             string root = Dizin;
             while (!Directory.Exists(Path.Combine(root, "stubs")))
@@ -33,6 +34,7 @@ namespace VALTALIN.Tests
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
             }
             var start = new ProcessStartInfo("bash", "stubs/start.sh --reset") { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            start.EnvironmentVariables["VEGA_UPDATE_VERSION"] = surum ?? "";
             using (Process p = Process.Start(start))
             {
                 string hata = p.StandardError.ReadToEnd();

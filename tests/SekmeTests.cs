@@ -61,9 +61,13 @@ namespace VALTALIN.Tests
         public void Screens_that_need_the_settings_say_so_when_info_json_is_missing()
         {
             Ortam.Sifirla();
-            using (Ac<Form1>())
+            using (var ekran = Ac<Form1>())
             {
                 Assert.Equal("Veritabanı bilgilerinize ulaşılamadı. Lütfen kontrol edin.", Ekran.Mesaj());
+                // Refreshing the linked codes then shows why neither database answers.
+                ekran.Cagir("vega_eslesen_stok_guncelle_Click", null, EventArgs.Empty);
+                Ekran.Mesaj();
+                Assert.Contains("ConnectionString", Ekran.Mesaj());
             }
             using (Ac<esitlemeIslemForm>())
             {

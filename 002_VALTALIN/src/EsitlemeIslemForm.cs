@@ -76,6 +76,13 @@ namespace VALTALIN
         string totalRow = "";
 
         /// <summary>
+        /// Counts the search box's changes; a search runs only while it is still the latest one, one
+        /// at a time, so an older, slower search cannot land last.
+        /// </summary>
+        int aramaSayaci = 0;
+        readonly object aramaKilidi = new object();
+
+        /// <summary>
         /// 0 lists all store products, 1 only linked ones, 2 only unlinked ones. Both loaders pick
         /// their query from it. Paging and refresh keep it; the three filter buttons set it.
         /// </summary>
@@ -318,7 +325,7 @@ namespace VALTALIN
             dataTable.Columns.Add("VEGAMALCINSI", typeof(string));
             dataTable.Columns.Add("ESITLEMETRH", typeof(string));
             dataTable.Columns.Add("ESITLENMEID", typeof(string));
-            MySqlConnection conn = new MySqlConnection(con_string);
+            using MySqlConnection conn = new MySqlConnection(con_string);
 
             // Rows to skip before this page. Example: page 3 with 50 per page gives offset 100, so
             // rows 101 to 150 come back.
@@ -435,10 +442,10 @@ namespace VALTALIN
                     stok_datagrid.RowHeadersVisible = false;
                     stok_datagrid.ContextMenuStrip = contextMenu;
 
-                    // Example: page 2 with 50 per page shows "51 - 100".
+                    // Example: page 2 of 60 rows with 50 per page shows "51 - 60".
                     sayfa_info.Text = "Sayfa " + pageNumber1.ToString() + " / " + totalPage;
                     int start_index = (pageNumber1 - 1) * Convert.ToInt32(pageData1) + 1;
-                    int end_index = pageNumber1 * Convert.ToInt32(pageData1);
+                    int end_index = Math.Min(pageNumber1 * Convert.ToInt32(pageData1), Convert.ToInt32(totalRow));
                     sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + start_index.ToString() + " - " + end_index.ToString() + " arasındaki kayıtlar listeleniyor";
 
                 }));
@@ -463,7 +470,7 @@ namespace VALTALIN
             dataTable.Columns.Add("VEGAMALCINSI", typeof(string));
             dataTable.Columns.Add("ESITLEMETRH", typeof(string));
             dataTable.Columns.Add("ESITLENMEID", typeof(string));
-            MySqlConnection conn = new MySqlConnection(con_string);
+            using MySqlConnection conn = new MySqlConnection(con_string);
 
             int offset = (pageNumber1 - 1) * pageData1;
 
@@ -512,7 +519,7 @@ namespace VALTALIN
                     ve.vega_stok_id LIKE CONCAT('%', @search, '%') OR
                     ve.vega_stokkodu LIKE CONCAT('%', @search, '%') OR
                     ve.vega_mal_cinsi LIKE CONCAT('%', @search, '%') OR
-                    ve.id_product LIKE CONCAT('%', @search, '%') OR
+                    p.id_product LIKE CONCAT('%', @search, '%') OR
                     p.reference LIKE CONCAT('%', @search, '%') OR
                     l.name LIKE CONCAT('%', @search, '%') OR
                     psa.quantity LIKE CONCAT('%', @search, '%')
@@ -611,7 +618,7 @@ namespace VALTALIN
                     ve.vega_stok_id LIKE CONCAT('%', @search, '%') OR
                     ve.vega_stokkodu LIKE CONCAT('%', @search, '%') OR
                     ve.vega_mal_cinsi LIKE CONCAT('%', @search, '%') OR
-                    ve.id_product LIKE CONCAT('%', @search, '%') OR
+                    p.id_product LIKE CONCAT('%', @search, '%') OR
                     p.reference LIKE CONCAT('%', @search, '%') OR
                     l.name LIKE CONCAT('%', @search, '%') OR
                     psa.quantity LIKE CONCAT('%', @search, '%') )
@@ -681,7 +688,7 @@ namespace VALTALIN
 
                     sayfa_info.Text = "Sayfa " + pageNumber1Search.ToString() + " / " + totalPage;
                     int start_index = (pageNumber1Search - 1) * Convert.ToInt32(pageData1Search) + 1;
-                    int end_index = pageNumber1Search * Convert.ToInt32(pageData1Search);
+                    int end_index = Math.Min(pageNumber1Search * Convert.ToInt32(pageData1Search), Convert.ToInt32(totalRow));
                     sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + start_index.ToString() + " - " + end_index.ToString() + " arasındaki kayıtlar listeleniyor";
 
                 }));
@@ -709,11 +716,12 @@ namespace VALTALIN
             return NetworkInterface.GetIsNetworkAvailable();
         }
         /// <summary>
-        /// Runs a query on every keystroke. Clearing the box puts both pagers back to page 1 with
-        /// 50 rows.
+        /// Runs a query on every keystroke, from the first search page. Clearing the box puts both
+        /// pagers back to page 1 with 50 rows.
         /// </summary>
         private async void stok_ara_TextChanged(object sender, EventArgs e)
         {
+            int arama = ++aramaSayaci;
             progressIndicator1.Visible = true;
             progressIndicator1.BackColor = System.Drawing.Color.White;
             progressIndicator1.P_AnimationColor = Color.White;
@@ -724,6 +732,7 @@ namespace VALTALIN
                 try
                 {
                     string search = stok_ara.Text;
+                    pageNumber1Search = 1;
                     if(search == "")
                     {
                         pageData1Search = 50;
@@ -732,7 +741,10 @@ namespace VALTALIN
                         pageData1 = 50;
                         pageNumber1 = 1;
                     }
-                    stok_cek_search(connectionString, pageData1Search, pageNumber1Search, search);
+                    lock (aramaKilidi)
+                    {
+                        if (arama == aramaSayaci) stok_cek_search(connectionString, pageData1Search, pageNumber1Search, search);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -755,10 +767,10 @@ namespace VALTALIN
                 {
                     if (stok_ara.Text != "")
                     {
-                        // Moves forward only until the last page reported by the previous query.
-                        // totalPage is shared by the list and search paths, so it reflects
-                        // whichever ran last.
-                        if (pageNumber1Search != Convert.ToInt32(totalPage))
+                        // Moves forward only until the last page reported by the previous query,
+                        // and not at all when it found no rows. totalPage is shared by the list and
+                        // search paths, so it reflects whichever ran last.
+                        if (pageNumber1Search < Convert.ToInt32(totalPage))
                         {
                             pageNumber1Search++;
                         }
@@ -766,7 +778,7 @@ namespace VALTALIN
                     }
                     else
                     {
-                        if (pageNumber1 != Convert.ToInt32(totalPage))
+                        if (pageNumber1 < Convert.ToInt32(totalPage))
                         {
                             pageNumber1++;
                         }
@@ -983,6 +995,12 @@ namespace VALTALIN
         /// </summary>
         private void contextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            // An empty list, such as a search with no results, has no row to act on.
+            if (stok_datagrid.SelectedCells.Count == 0)
+            {
+                e.Cancel = true;
+                return;
+            }
             int targetedRowIndex = stok_datagrid.SelectedCells[0].RowIndex;
             if (targetedRowIndex >= 0 && targetedRowIndex < stok_datagrid.Rows.Count)
             {
@@ -1071,7 +1089,7 @@ namespace VALTALIN
 					{
 						try
 						{
-							MySqlConnection conn = new MySqlConnection(connectionString);
+							using MySqlConnection conn = new MySqlConnection(connectionString);
 							string query_check = "SELECT * FROM vega_esitlenen_urunler WHERE id = @p1";
 							MySqlCommand cmd_check = new MySqlCommand(query_check, conn);
 							cmd_check.Parameters.AddWithValue("@p1", eslesme_id);
@@ -1083,7 +1101,7 @@ namespace VALTALIN
 									// A second connection is opened because the reader on conn is
 									// still open. A MySQL connection cannot run another command
 									// while a reader is active on it.
-									MySqlConnection conn2 = new MySqlConnection(connectionString);
+									using MySqlConnection conn2 = new MySqlConnection(connectionString);
 									string query_delete = "DELETE FROM vega_esitlenen_urunler WHERE id= @p1";
 									MySqlCommand cmd = new MySqlCommand(query_delete, conn2);
 									cmd.Parameters.AddWithValue("@p1", eslesme_id);

@@ -79,12 +79,18 @@ namespace VALTALIN
         public int pageNumber1Search = 1;
 
         /// <summary>
-        /// Copied from the last row read. When a query returns no rows, these keep the values from
-        /// the previous fetch.
+        /// Copied from the last row read. Each fetch starts them at "0", so a query that returns no
+        /// rows shows no totals of the previous one.
         /// </summary>
         private string totalPage = "";
         private string totalRow = "";
         private DataTable dt;
+        /// <summary>
+        /// Counts the search box's changes; a search runs only while it is still the latest one, one
+        /// at a time, so an older, slower search cannot land last.
+        /// </summary>
+        private int aramaSayaci = 0;
+        private readonly object aramaKilidi = new object();
 
 
         public Form1()
@@ -223,10 +229,10 @@ namespace VALTALIN
                 // Servis zaten çalışıyorsa, yeniden başlatmaya gerek yok
                 if (controller.Status == ServiceControllerStatus.Stopped)
                 {
-                    // WaitForStatus has no timeout here, so this blocks until the service reports
-                    // Running.
+                    // After 30 seconds without Running, WaitForStatus throws and Form1_Load's
+                    // catch shows it.
                     controller.Start();
-                    controller.WaitForStatus(ServiceControllerStatus.Running);
+                    controller.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                     
                 }
 
@@ -242,7 +248,7 @@ namespace VALTALIN
                 if (controller.Status == ServiceControllerStatus.Stopped)
                 {
                     controller.Start();
-                    controller.WaitForStatus(ServiceControllerStatus.Running);
+                    controller.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                    
                 }
             }
@@ -401,11 +407,12 @@ namespace VALTALIN
 
         /// <summary>
         /// Loads one page of active stock items (IND &gt;= 100, STATUS 1 or NULL) into the grid. It
-        /// is called from worker threads and, after the refresh button, from the UI thread; Invoke
-        /// works in both cases.
+        /// is called from worker threads; Invoke hands the grid work to the UI thread.
         /// </summary>
         public void stok_cek(string con_string,string sorgu,int pageDataa,int pageNumberr)
         {
+            totalPage = "0";
+            totalRow = "0";
             int pageData = pageDataa;
             int pageNumber = pageNumberr;
             
@@ -577,11 +584,11 @@ ORDER BY
                 stok_datagrid.ContextMenuStrip = contextMenu;
 
                 // The label uses the fields pageNumber1 and pageData1, not the parameters. Every
-                // caller passes those same fields, so the two agree. Example: page 2 with 100 rows
-                // per page shows "101 - 200".
+                // caller passes those same fields, so the two agree. Example: page 2 of 125 rows
+                // with 100 rows per page shows "101 - 125".
                 sayfa_info.Text = "Sayfa " + pageNumber1 + " / " + totalPage;
                 int satirAraligiBaslangici = (pageNumber1 - 1) * Convert.ToInt32(pageData1) + 1;
-                int satirAraligiBitisi = pageNumber1 * Convert.ToInt32(pageData1);
+                int satirAraligiBitisi = Math.Min(pageNumber1 * Convert.ToInt32(pageData1), Convert.ToInt32(totalRow));
                 sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + satirAraligiBaslangici + " - " + satirAraligiBitisi + " arasındaki kayıtlar listeleniyor";
 
             }));
@@ -668,6 +675,8 @@ ORDER BY
         /// </summary>
         private void stok_cek_search(string con_string, string sorgu, int pageDataa, int pageNumberr,string search)
         {
+            totalPage = "0";
+            totalRow = "0";
             int pageData = pageDataa;
             int pageNumber = pageNumberr;
 
@@ -761,7 +770,7 @@ ORDER BY
                 // fields.
                 sayfa_info.Text = "Sayfa " + pageNumber1Search + " / " + totalPage;
                 int satirAraligiBaslangici = (pageNumber1Search - 1) * Convert.ToInt32(pageData1Search) + 1;
-                int satirAraligiBitisi = pageNumber1Search * Convert.ToInt32(pageData1Search);
+                int satirAraligiBitisi = Math.Min(pageNumber1Search * Convert.ToInt32(pageData1Search), Convert.ToInt32(totalRow));
                 sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + satirAraligiBaslangici + " - " + satirAraligiBitisi + " arasındaki kayıtlar listeleniyor";
 
 
@@ -772,12 +781,12 @@ ORDER BY
         }
 
         /// <summary>
-        /// Runs a search on every text change. Clearing the box resets both page counters to 1. A
-        /// non-empty change keeps pageNumber1Search, so the new term is fetched at the current
-        /// search page.
+        /// Runs a search on every text change, from its first page. Clearing the box resets both
+        /// page counters to 1.
         /// </summary>
         private async void stok_ara_TextChanged(object sender, EventArgs e)
         {
+            int arama = ++aramaSayaci;
             progressIndicator1.Visible = true;
             progressIndicator1.BackColor = System.Drawing.Color.White;
             progressIndicator1.P_AnimationColor = System.Drawing.Color.White;
@@ -787,6 +796,7 @@ ORDER BY
                 try
                 {
                     string search = stok_ara.Text;
+                    pageNumber1Search = 1;
                     if (search == "")
                     {
                         pageData1Search = 100;
@@ -794,7 +804,10 @@ ORDER BY
                         pageData1 = 100;
                         pageNumber1 = 1;
                     }
-                    stok_cek_search(connectionString, sorgu, pageData1Search, pageNumber1Search, search);
+                    lock (aramaKilidi)
+                    {
+                        if (arama == aramaSayaci) stok_cek_search(connectionString, sorgu, pageData1Search, pageNumber1Search, search);
+                    }
 
 
                 }
@@ -823,8 +836,8 @@ ORDER BY
 
                         // totalPage comes from whichever fetch ran last, plain or search. If it is
                         // empty, Convert.ToInt32 throws and the catch shows the error. On the last
-                        // page, the same page is fetched again.
-                        if (pageNumber1Search != Convert.ToInt32(totalPage))
+                        // page, or with no pages at all, the same page is fetched again.
+                        if (pageNumber1Search < Convert.ToInt32(totalPage))
                         {
                             pageNumber1Search = pageNumber1Search + 1;
 
@@ -834,7 +847,7 @@ ORDER BY
                     }
                     else
                     {
-                        if (pageNumber1 != Convert.ToInt32(totalPage))
+                        if (pageNumber1 < Convert.ToInt32(totalPage))
                         {
                             pageNumber1 = pageNumber1 + 1;
 
@@ -896,8 +909,9 @@ ORDER BY
         private void stok_datagrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
 
-            // The last grid row is the new-row placeholder, which holds no stock item.
-            if (e.RowIndex == stok_datagrid.Rows.Count - 1)
+            // Only the new-row placeholder holds no stock item; this read-only grid may have none,
+            // and then its last row is a stock item too.
+            if (e.RowIndex == stok_datagrid.Rows.Count - 1 && e.RowIndex == stok_datagrid.NewRowIndex)
             {
                 MessageBox.Show("Lütfen Ürün Seçiniz.","Hata",MessageBoxButtons.OK,MessageBoxIcon.Warning);
             }
@@ -971,10 +985,17 @@ ORDER BY
 
                 pageData1 = 100;
                 pageNumber1 = 1;
-                // If the box had text, clearing it also fires stok_ara_TextChanged, which runs its
-                // own full-list search.
-                stok_ara.Text = "";
-                stok_cek(connectionString, sorgu, pageData1, pageNumber1);
+                // The box is cleared on the UI thread. If it had text, that fires
+                // stok_ara_TextChanged; its search is dropped, as the list below replaces it.
+                this.Invoke(new Action(() =>
+                {
+                    stok_ara.Text = "";
+                    aramaSayaci++;
+                }));
+                lock (aramaKilidi)
+                {
+                    stok_cek(connectionString, sorgu, pageData1, pageNumber1);
+                }
             });
             progressIndicator1.Visible = false;
 
@@ -1202,7 +1223,7 @@ ORDER BY
                     
 
 
-                    MySqlConnection connection = new MySqlConnection(connectionStringPresta);
+                    using MySqlConnection connection = new MySqlConnection(connectionStringPresta);
 
                     // SQL sorgusunu oluştur
                     string query = "SELECT * FROM vega_esitlenen_urunler";
@@ -1243,9 +1264,18 @@ ORDER BY
             progressIndicator1.Visible = false;
             progressIndicator1.BackColor = System.Drawing.SystemColors.AppWorkspace;
             vega_eslesen_stok_guncelle.Enabled = true;
-            // Runs on the UI thread after the await. It always reloads the unfiltered page
-            // pageNumber1, even while a search term is shown.
-            stok_cek(connectionString, sorgu, pageData1, pageNumber1);
+            // It always reloads the unfiltered page pageNumber1, even while a search term is shown.
+            await Task.Run(() =>
+            {
+                try
+                {
+                    stok_cek(connectionString, sorgu, pageData1, pageNumber1);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.ToString(), "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            });
         }
         /// <summary>
         /// Shape of each entry in eslestirilenStoklar.json. Only the stock code is stored.

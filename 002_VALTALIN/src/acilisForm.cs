@@ -93,6 +93,8 @@ namespace VALTALIN
                     if (IsInternetConnected())
                     {
                         await DownloadUpdate();
+                        // DownloadUpdate closes this form once it has started the installer: nothing else runs then.
+                        if (IsDisposed) return;
 
                         // Dosyanın var olup olmadığını kontrol edin
                         if (File.Exists(update_dosya))
@@ -151,6 +153,7 @@ namespace VALTALIN
                 }
             });
 
+            if (IsDisposed) return;
             // Task tamamlandığında ProgressIndicator'ı durdur ve nesneyi gizle
             progressIndicator1.Visible = false;
 
@@ -192,11 +195,11 @@ namespace VALTALIN
                     Dictionary<int, List<updateInfo>> existingData = new Dictionary<int, List<updateInfo>>();
 
                     string existingJson = File.ReadAllText(update_dosya);
-                    if (!string.IsNullOrEmpty(existingJson))
+                    if (string.IsNullOrEmpty(existingJson))
                     {
                         existingJson = @"{}";
-                        existingData = JsonConvert.DeserializeObject<Dictionary<int, List<updateInfo>>>(existingJson);
                     }
+                    existingData = JsonConvert.DeserializeObject<Dictionary<int, List<updateInfo>>>(existingJson);
 
                     // Rastgele bir sayı döndüren Random nesnesi oluştur
                     Random rastgele = new Random();
@@ -235,11 +238,11 @@ namespace VALTALIN
                     Dictionary<int, List<updateInfo>> existingData = new Dictionary<int, List<updateInfo>>();
 
                     string existingJson = File.ReadAllText(update_dosya);
-                    if (!string.IsNullOrEmpty(existingJson))
+                    if (string.IsNullOrEmpty(existingJson))
                     {
                         existingJson = @"{}";
-                        existingData = JsonConvert.DeserializeObject<Dictionary<int, List<updateInfo>>>(existingJson);
                     }
+                    existingData = JsonConvert.DeserializeObject<Dictionary<int, List<updateInfo>>>(existingJson);
 
                     // Rastgele bir sayı döndüren Random nesnesi oluştur
                     Random rastgele = new Random();
@@ -349,7 +352,7 @@ namespace VALTALIN
                 if (sc.Status == ServiceControllerStatus.Stopped)
                 {
                     sc.Start();
-                    sc.WaitForStatus(ServiceControllerStatus.Running);
+                    sc.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                 }
             }
             else
@@ -364,7 +367,7 @@ namespace VALTALIN
                 if (sc.Status == ServiceControllerStatus.Stopped)
                 {
                     sc.Start();
-                    sc.WaitForStatus(ServiceControllerStatus.Running);
+                    sc.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                 }
             }
 
@@ -375,11 +378,11 @@ namespace VALTALIN
                 Dictionary<int, List<updateInfo>> existingData = new Dictionary<int, List<updateInfo>>();
 
                 string existingJson = File.ReadAllText(update_dosya);
-                if (!string.IsNullOrEmpty(existingJson))
+                if (string.IsNullOrEmpty(existingJson))
                 {
                     existingJson = @"{}";
-                    existingData = JsonConvert.DeserializeObject<Dictionary<int, List<updateInfo>>>(existingJson);
                 }
+                existingData = JsonConvert.DeserializeObject<Dictionary<int, List<updateInfo>>>(existingJson);
 
                 // Yeni bir ayarı oluştur
                 updateInfo ayar = new updateInfo

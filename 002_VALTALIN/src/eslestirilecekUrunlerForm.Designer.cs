@@ -46,6 +46,9 @@ namespace VALTALIN
         int pageNumber1Search = 1;
         string totalPage = "";
         string totalRow = "";
+        // Counts the search box's changes; a search runs only while it is still the latest one, one at a time.
+        int aramaSayaci = 0;
+        readonly object aramaKilidi = new object();
         int esitlenecek_urun_idd = 0;
         string esitlenecek_stok_koduu = "";
         string esitlenecek_mal_cinsii = "";
@@ -148,7 +151,7 @@ namespace VALTALIN
             dt.Columns.Add("STOKKODU", typeof(string));
             dt.Columns.Add("KALAN MİKTAR", typeof(string));
             dt.Columns.Add("VEGASTOKKODU", typeof(string));
-            MySqlConnection con = new MySqlConnection(con_string);
+            using MySqlConnection con = new MySqlConnection(con_string);
             int offset = (pageNumber - 1) * pageData;
             string query = @"SELECT ve.id,ve.presta_stok_kodu,ve.vega_stok_id,ve.vega_stokkodu,ve.vega_mal_cinsi,ve.add_time,p.id_product,p.reference,l.name, psa.quantity,TotalRowCount,TotalPages 
 				FROM ps_product p 
@@ -204,7 +207,7 @@ namespace VALTALIN
                         presta_stok_datagrid.RowHeadersVisible = false;
                         sayfa_info.Text = "Sayfa " + pageNumber1.ToString() + " / " + totalPage;
                         int sayi_min = (pageNumber1 - 1) * Convert.ToInt32(pageData1) + 1;
-                        int sayi_max = pageNumber1 * Convert.ToInt32(pageData1);
+                        int sayi_max = Math.Min(pageNumber1 * Convert.ToInt32(pageData1), Convert.ToInt32(totalRow));
                         sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + sayi_min.ToString() + " - " + sayi_max.ToString() + " arasındaki kayıtlar listeleniyor";
                     }));
                 }
@@ -214,6 +217,8 @@ namespace VALTALIN
 
         private void stok_cek_search(string con_string,int pageDataa,int pageNumberr,string search)
         {
+            totalPage = "0";
+            totalRow = "0";
             int pageData = pageDataa;
             int pageNumber = pageNumberr;
             DataTable dt = new DataTable();
@@ -222,7 +227,7 @@ namespace VALTALIN
             dt.Columns.Add("STOKKODU", typeof(string));
             dt.Columns.Add("KALAN MİKTAR", typeof(string));
             dt.Columns.Add("VEGASTOKKODU", typeof(string));
-            MySqlConnection con = new MySqlConnection(con_string);
+            using MySqlConnection con = new MySqlConnection(con_string);
             int offset = (pageNumber - 1) * pageData;
             string query = @"
                 SELECT
@@ -281,33 +286,33 @@ namespace VALTALIN
                         totalRow = reader["TotalRowCount"].ToString();
                         dt.Rows.Add(new object[] { id, stok_adi, stok_kodu, stok_mik, vegastokkodu });
                     }
-                    this.dt = dt;
-                    this.Invoke(new Action(() =>
-                    {
-                        presta_stok_datagrid.DataSource = this.dt;
-                        presta_stok_datagrid.AutoGenerateColumns = true;
-                        presta_stok_datagrid.ReadOnly = true;
-                        presta_stok_datagrid.AllowUserToDeleteRows = false;
-                        presta_stok_datagrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-                        DataGridViewCellStyle dcs = new DataGridViewCellStyle(presta_stok_datagrid.ColumnHeadersDefaultCellStyle);
-                        dcs.Font = new Font("Tahoma", 10, FontStyle.Bold);
-                        presta_stok_datagrid.ColumnHeadersDefaultCellStyle = dcs;
-                        presta_stok_datagrid.DefaultCellStyle.Font = new Font("Tahoma", 10);
-                        presta_stok_datagrid.MultiSelect = false;
-                        presta_stok_datagrid.VirtualMode = true;
-                        presta_stok_datagrid.EnableHeadersVisualStyles = false;
-                        presta_stok_datagrid.DoubleBuffered(true);
-                        presta_stok_datagrid.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
-                        presta_stok_datagrid.RowHeadersVisible = false;
-                        presta_stok_datagrid.Columns[0].Visible = false;
-                        presta_stok_datagrid.Columns[4].Visible = false;
-                        presta_stok_datagrid.ContextMenuStrip = contextMenu;
-                        sayfa_info.Text = "Sayfa " + pageNumber1Search.ToString() + " / " + totalPage;
-                        int sayi_min = (pageNumber1Search - 1) * Convert.ToInt32(pageData1Search) + 1;
-                        int sayi_max = pageNumber1Search * Convert.ToInt32(pageData1Search);
-                        sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + sayi_min.ToString() + " - " + sayi_max.ToString() + " arasındaki kayıtlar listeleniyor";
-                    }));
                 }
+                this.dt = dt;
+                this.Invoke(new Action(() =>
+                {
+                    presta_stok_datagrid.DataSource = this.dt;
+                    presta_stok_datagrid.AutoGenerateColumns = true;
+                    presta_stok_datagrid.ReadOnly = true;
+                    presta_stok_datagrid.AllowUserToDeleteRows = false;
+                    presta_stok_datagrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+                    DataGridViewCellStyle dcs = new DataGridViewCellStyle(presta_stok_datagrid.ColumnHeadersDefaultCellStyle);
+                    dcs.Font = new Font("Tahoma", 10, FontStyle.Bold);
+                    presta_stok_datagrid.ColumnHeadersDefaultCellStyle = dcs;
+                    presta_stok_datagrid.DefaultCellStyle.Font = new Font("Tahoma", 10);
+                    presta_stok_datagrid.MultiSelect = false;
+                    presta_stok_datagrid.VirtualMode = true;
+                    presta_stok_datagrid.EnableHeadersVisualStyles = false;
+                    presta_stok_datagrid.DoubleBuffered(true);
+                    presta_stok_datagrid.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
+                    presta_stok_datagrid.RowHeadersVisible = false;
+                    presta_stok_datagrid.Columns[0].Visible = false;
+                    presta_stok_datagrid.Columns[4].Visible = false;
+                    presta_stok_datagrid.ContextMenuStrip = contextMenu;
+                    sayfa_info.Text = "Sayfa " + pageNumber1Search.ToString() + " / " + totalPage;
+                    int sayi_min = (pageNumber1Search - 1) * Convert.ToInt32(pageData1Search) + 1;
+                    int sayi_max = Math.Min(pageNumber1Search * Convert.ToInt32(pageData1Search), Convert.ToInt32(totalRow));
+                    sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + sayi_min.ToString() + " - " + sayi_max.ToString() + " arasındaki kayıtlar listeleniyor";
+                }));
             }
             con.Close();
         }
@@ -338,7 +343,7 @@ namespace VALTALIN
                 {
                     if (stok_ara.Text != "")
                     {
-                        if (pageNumber1Search != Convert.ToInt32(totalPage))
+                        if (pageNumber1Search < Convert.ToInt32(totalPage))
                         {
                             pageNumber1Search += 1;
                         }
@@ -346,7 +351,7 @@ namespace VALTALIN
                     }
                     else
                     {
-                        if (pageNumber1 != Convert.ToInt32(totalPage))
+                        if (pageNumber1 < Convert.ToInt32(totalPage))
                         {
                             pageNumber1 += 1;
                         }
@@ -400,6 +405,7 @@ namespace VALTALIN
 
         private async void stok_ara_TextChanged(object sender, EventArgs e)
         {
+            int arama = ++aramaSayaci;
             progressIndicator1.Visible = true;
             progressIndicator1.BackColor = Color.White;
             progressIndicator1.P_AnimationColor = Color.White;
@@ -409,6 +415,7 @@ namespace VALTALIN
                 try
                 {
                     string aranan = stok_ara.Text;
+                    pageNumber1Search = 1;
                     if (aranan == "")
                     {
                         pageData1Search = 20;
@@ -416,7 +423,10 @@ namespace VALTALIN
                         pageData1 = 20;
                         pageNumber1 = 1;
                     }
-                    stok_cek_search(connectionString, pageData1Search, pageNumber1Search, aranan);
+                    lock (aramaKilidi)
+                    {
+                        if (arama == aramaSayaci) stok_cek_search(connectionString, pageData1Search, pageNumber1Search, aranan);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -481,6 +491,12 @@ namespace VALTALIN
 
         private void contextMenu_Opening(object sender, CancelEventArgs e)
         {
+            // An empty list, such as a search with no results, has no row to act on.
+            if (presta_stok_datagrid.SelectedCells.Count == 0)
+            {
+                e.Cancel = true;
+                return;
+            }
             int RowIndex = presta_stok_datagrid.SelectedCells[0].RowIndex;
             var cellValue = presta_stok_datagrid.Rows[RowIndex].Cells[4].Value;
             ToolStripMenuItem eslestirItem = (ToolStripMenuItem)contextMenu.Items["eslestirItem"];
@@ -493,6 +509,7 @@ namespace VALTALIN
             {
                 contextMenu.Enabled= false;
                 contextMenu.Visible= false;
+                e.Cancel = true;
             }
         }
 
@@ -507,6 +524,10 @@ namespace VALTALIN
             }
             else
             {
+                // The grid is read here, on the UI thread, before the work moves to a worker.
+                int columnIndex1 = presta_stok_datagrid.SelectedCells[0].RowIndex;
+                string id = presta_stok_datagrid.Rows[columnIndex1].Cells[0].Value.ToString();
+                string prestastokkodu = presta_stok_datagrid.Rows[columnIndex1].Cells[2].Value.ToString();
                 progressIndicator1.Visible = true;
                 progressIndicator1.BackColor = Color.White;
                 progressIndicator1.P_AnimationColor = Color.White;
@@ -515,9 +536,6 @@ namespace VALTALIN
                 {
                     try
                     {
-                        int columnIndex1 = presta_stok_datagrid.SelectedCells[0].RowIndex;
-                        string id = presta_stok_datagrid.Rows[columnIndex1].Cells[0].Value.ToString();
-                        string prestastokkodu = presta_stok_datagrid.Rows[columnIndex1].Cells[2].Value.ToString();
                         if (eslestir(connectionString, id, prestastokkodu, esitlenecek_urun_idd, esitlenecek_stok_koduu, esitlenecek_mal_cinsii))
                         {
                             this.Invoke(new Action(() =>
@@ -553,7 +571,7 @@ namespace VALTALIN
                 prestastokkodu = esitlenecek_stok_koduu;
                 char_codee = 1;
             }
-            MySqlConnection vegaesitlenencon = new MySqlConnection(connectionString);
+            using MySqlConnection vegaesitlenencon = new MySqlConnection(connectionString);
             string vegaesitlenenquery = "SELECT * FROM vega_esitlenen_urunler WHERE vega_stokkodu = @p1";
             MySqlCommand vegaesitleneninsertcommand = new MySqlCommand(vegaesitlenenquery, vegaesitlenencon);
             vegaesitleneninsertcommand.Parameters.AddWithValue("@p1", esitlenecek_stok_koduu);
@@ -562,7 +580,7 @@ namespace VALTALIN
             {
                 if (!vegaesitlenenreader.HasRows)
                 {
-                    MySqlConnection prestaesitlenencon = new MySqlConnection(connectionString);
+                    using MySqlConnection prestaesitlenencon = new MySqlConnection(connectionString);
                     string prestaesitlenenquery = "SELECT * FROM vega_esitlenen_urunler WHERE presta_stok_kodu = @p1";
                     MySqlCommand prestaesitleneninsertcommand = new MySqlCommand(prestaesitlenenquery, prestaesitlenencon);
                     prestaesitleneninsertcommand.Parameters.AddWithValue("@p1", prestastokkodu);
@@ -571,7 +589,7 @@ namespace VALTALIN
                     {
                         if (!prestaesitlenenreader.HasRows)
                         {
-                            MySqlConnection con2 = new MySqlConnection(connectionString);
+                            using MySqlConnection con2 = new MySqlConnection(connectionString);
                             string query2 = "INSERT INTO vega_esitlenen_urunler SET id_product= @p1, presta_stok_kodu=@p2, vega_stok_id = @p3, vega_stokkodu = @p4, vega_mal_cinsi = @p5";
                             MySqlCommand insertcommand = new MySqlCommand(query2, con2);
                             insertcommand.Parameters.AddWithValue("@p1", Convert.ToInt32(id));
@@ -586,7 +604,7 @@ namespace VALTALIN
                             {
                                 if (char_codee == 1)
                                 {
-                                    MySqlConnection con3 = new MySqlConnection(connectionString);
+                                    using MySqlConnection con3 = new MySqlConnection(connectionString);
                                     string query3 = "UPDATE ps_product SET reference = @p1 WHERE id_product = @p2";
                                     MySqlCommand updatecommand = new MySqlCommand(query3, con3);
                                     updatecommand.Parameters.AddWithValue("@p1", prestastokkodu);

@@ -26,6 +26,9 @@ namespace VALTALIN
         int pageData1 = 20;
         int pageNumber1 = 1;
         string totalPage = "";
+        // Counts the search box's changes; a search runs only while it is still the latest one, one at a time.
+        int aramaSayaci = 0;
+        readonly object aramaKilidi = new object();
 
         private class Product
         {
@@ -115,7 +118,7 @@ namespace VALTALIN
                 vega_stok_datagrid.ContextMenuStrip = contextMenu;
                 vega_stok_datagrid.DoubleBuffered(true);
                 sayfa_info.Text = "Sayfa " + pageNumber1 + " / " + totalPage;
-                sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + ((pageNumber1 - 1) * pageData1 + 1) + " - " + pageNumber1 * pageData1 + " arasındaki kayıtlar listeleniyor";
+                sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + ((pageNumber1 - 1) * pageData1 + 1) + " - " + Math.Min(pageNumber1 * pageData1, Convert.ToInt32(totalRow)) + " arasındaki kayıtlar listeleniyor";
             }));
         }
 
@@ -126,12 +129,17 @@ namespace VALTALIN
         {
             progressIndicator1.Visible = true;
             string search = stok_ara.Text;
+            int arama = aramaSayaci;
             await Task.Run(() =>
             {
                 try
                 {
-                    pageNumber1 = Math.Max(1, Math.Min(pageNumber1 + adim, Math.Max(1, Convert.ToInt32(totalPage))));
-                    vega_stok_cek(search);
+                    lock (aramaKilidi)
+                    {
+                        if (arama != aramaSayaci) return;
+                        pageNumber1 = Math.Max(1, Math.Min(pageNumber1 + adim, Math.Max(1, Convert.ToInt32(totalPage))));
+                        vega_stok_cek(search);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -153,6 +161,7 @@ namespace VALTALIN
 
         private async void stok_ara_TextChanged(object sender, EventArgs e)
         {
+            aramaSayaci++;
             pageNumber1 = 1;
             await sayfaDegistir(0);
         }
