@@ -82,7 +82,6 @@ namespace VEGA_PRESTA_SERVİCE
         {
 
             List<string> notFoundStockCodes = new List<string>();
-            int sayac = 0;
             int hatali = 0;
            
             try
@@ -99,7 +98,6 @@ namespace VEGA_PRESTA_SERVİCE
 
                         foreach (var kvp in deserializedObject)
                         {
-                            int key = kvp.Key;
                             List<Info> info = kvp.Value;
                             foreach (var item in info)
                             {
@@ -140,7 +138,6 @@ namespace VEGA_PRESTA_SERVİCE
                             int batchSize = 200; 
                             int totalBatches = (int)Math.Ceiling((double)totalCount / batchSize);
 
-                            int i = 1; 
                             for (int batch = 0; batch < totalBatches; batch++)
                             {
                                 int offset = batch * batchSize;
@@ -186,10 +183,10 @@ namespace VEGA_PRESTA_SERVİCE
                                                         updateCommand.Parameters.AddWithValue("@p1", Convert.ToInt32(kalanMiktar));
                                                         updateCommand.Parameters.AddWithValue("@p2", id_product);
                                                         baglan.Open();
-                                                        int ae = updateCommand.ExecuteNonQuery();
+                                                        int rowsAffected = updateCommand.ExecuteNonQuery();
 
 
-                                                        if (ae > 0)
+                                                        if (rowsAffected > 0)
                                                         {
                                                             using (MySqlConnection connection1 = new MySqlConnection(connectionString))
                                                             {
@@ -203,7 +200,7 @@ namespace VEGA_PRESTA_SERVİCE
                                                                 lastupdatecommand.CommandTimeout = 2000;
                                                                 lastupdatecommand.Parameters.AddWithValue("@p1", DateTime.Now);
                                                                 lastupdatecommand.Parameters.AddWithValue("@p2", id_product);
-                                                                int ed = lastupdatecommand.ExecuteNonQuery();
+                                                                lastupdatecommand.ExecuteNonQuery();
                                                             }
                                                            
                                                         }
@@ -212,7 +209,6 @@ namespace VEGA_PRESTA_SERVİCE
                                                             hatali++;
                                                             notFoundStockCodes.Add("Stok Kodu : " + vega_stokkodu + " güncellenemedi.");
                                                         }
-                                                        i++;
                                                         baglan.Close();
                                                     }
                                                     
@@ -299,10 +295,10 @@ namespace VEGA_PRESTA_SERVİCE
                 Directory.CreateDirectory(logPath);
             }
 
-            string path_1 = AppDomain.CurrentDomain.BaseDirectory + "\\Logs\\Log_" + DateTime.Now.Date.ToShortDateString().Replace('/', '_') + ".txt";
-            if (!File.Exists(path_1))
+            string logFile = AppDomain.CurrentDomain.BaseDirectory + "\\Logs\\Log_" + DateTime.Now.Date.ToShortDateString().Replace('/', '_') + ".txt";
+            if (!File.Exists(logFile))
             {
-                using (FileStream fs = new FileStream(path_1, FileMode.Create, FileAccess.Write, FileShare.None))
+                using (FileStream fs = new FileStream(logFile, FileMode.Create, FileAccess.Write, FileShare.None))
                 {
                     using (StreamWriter writer = new StreamWriter(fs))
                     {
@@ -312,7 +308,7 @@ namespace VEGA_PRESTA_SERVİCE
             }
             else
             {
-                using (FileStream fs = new FileStream(path_1, FileMode.Append, FileAccess.Write, FileShare.None))
+                using (FileStream fs = new FileStream(logFile, FileMode.Append, FileAccess.Write, FileShare.None))
                 {
                     using (StreamWriter writer = new StreamWriter(fs))
                     {
