@@ -330,7 +330,6 @@ namespace VALTALIN
                             Dictionary<int, List<Info>> jsonList = JsonConvert.DeserializeObject<Dictionary<int, List<Info>>>(jsonData);
                             foreach (var key in jsonList)
                             {
-                                int id = key.Key;
                                 List<Info> tbInfoList = key.Value;
                                 foreach (var item in tbInfoList)
                                 {
@@ -409,12 +408,10 @@ namespace VALTALIN
         /// Loads one page of active stock items (IND &gt;= 100, STATUS 1 or NULL) into the grid. It
         /// is called from worker threads; Invoke hands the grid work to the UI thread.
         /// </summary>
-        public void stok_cek(string con_string,string sorgu,int pageDataa,int pageNumberr)
+        public void stok_cek(string con_string,string sorgu,int pageData,int pageNumber)
         {
             totalPage = "0";
             totalRow = "0";
-            int pageData = pageDataa;
-            int pageNumber = pageNumberr;
             
             // Grid column order matters: the double-click and context-menu handlers read cells 0
             // to 3 by position. The paint handlers look up "ESLESTİRİLDİMİ" by name, including its
@@ -527,8 +524,7 @@ ORDER BY
                         string jsonData = File.ReadAllText(filePath);
                         List<Product> eslestirilenStoklarJson = JsonConvert.DeserializeObject<List<Product>>(jsonData);
 
-                        string arananStokKodu = stok_kodu;
-                        bool stokKoduVar = eslestirilenStoklarJson.Exists(product => product.StokKodu == arananStokKodu);
+                        bool stokKoduVar = eslestirilenStoklarJson.Exists(product => product.StokKodu == stok_kodu);
                         if (stokKoduVar)
                         {
                             eslestirili = "Evet";
@@ -587,8 +583,8 @@ ORDER BY
                 // caller passes those same fields, so the two agree. Example: page 2 of 125 rows
                 // with 100 rows per page shows "101 - 125".
                 sayfa_info.Text = "Sayfa " + pageNumber1 + " / " + totalPage;
-                int satirAraligiBaslangici = (pageNumber1 - 1) * Convert.ToInt32(pageData1) + 1;
-                int satirAraligiBitisi = Math.Min(pageNumber1 * Convert.ToInt32(pageData1), Convert.ToInt32(totalRow));
+                int satirAraligiBaslangici = (pageNumber1 - 1) * pageData1 + 1;
+                int satirAraligiBitisi = Math.Min(pageNumber1 * pageData1, Convert.ToInt32(totalRow));
                 sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + satirAraligiBaslangici + " - " + satirAraligiBitisi + " arasındaki kayıtlar listeleniyor";
 
             }));
@@ -673,12 +669,10 @@ ORDER BY
         /// Same paging query as stok_cek, with a text filter added. When the matched-items file is
         /// absent, the match column is left empty here, whereas stok_cek writes "Hayır".
         /// </summary>
-        private void stok_cek_search(string con_string, string sorgu, int pageDataa, int pageNumberr,string search)
+        private void stok_cek_search(string con_string, string sorgu, int pageData, int pageNumber,string search)
         {
             totalPage = "0";
             totalRow = "0";
-            int pageData = pageDataa;
-            int pageNumber = pageNumberr;
 
             DataTable dt = new DataTable();
             dt.Columns.Add("ID", typeof(string));
@@ -713,8 +707,7 @@ ORDER BY
                         string jsonData = File.ReadAllText(filePath);
                         List<Product> eslestirilenStoklarJson = JsonConvert.DeserializeObject<List<Product>>(jsonData);
 
-                        string arananStokKodu = stok_kodu;
-                        bool stokKoduVar = eslestirilenStoklarJson.Exists(product => product.StokKodu == arananStokKodu);
+                        bool stokKoduVar = eslestirilenStoklarJson.Exists(product => product.StokKodu == stok_kodu);
                         if (stokKoduVar)
                         {
                             eslestirili = "Evet";
@@ -769,8 +762,8 @@ ORDER BY
                 // Uses the search page fields for the same reason stok_cek uses its plain-list
                 // fields.
                 sayfa_info.Text = "Sayfa " + pageNumber1Search + " / " + totalPage;
-                int satirAraligiBaslangici = (pageNumber1Search - 1) * Convert.ToInt32(pageData1Search) + 1;
-                int satirAraligiBitisi = Math.Min(pageNumber1Search * Convert.ToInt32(pageData1Search), Convert.ToInt32(totalRow));
+                int satirAraligiBaslangici = (pageNumber1Search - 1) * pageData1Search + 1;
+                int satirAraligiBitisi = Math.Min(pageNumber1Search * pageData1Search, Convert.ToInt32(totalRow));
                 sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + satirAraligiBaslangici + " - " + satirAraligiBitisi + " arasındaki kayıtlar listeleniyor";
 
 
@@ -1123,7 +1116,7 @@ ORDER BY
             int style = GetWindowLong(hWnd, -16);
             // -16 is GWL_STYLE. Only the maximize-box bit is cleared; all other style bits are
             // kept.
-            style &= ~0x00010000; // WS_MAXIMIZEBOX
+            style &= ~WS_MAXIMIZEBOX;
             SetWindowLong(hWnd, -16, style);
         }
         [DllImport("user32.dll")]
@@ -1140,7 +1133,6 @@ ORDER BY
             {
                 foreach (DataGridViewCell cell in stok_datagrid.Rows[e.RowIndex].Cells)
                 {
-                    int columnIndex = cell.ColumnIndex;
 
 
                     // Hover colour is set on each cell's own style. Cell styles take precedence
@@ -1169,7 +1161,6 @@ ORDER BY
 
                 foreach (DataGridViewCell cell in stok_datagrid.Rows[e.RowIndex].Cells)
                 {
-                    int columnIndex = cell.ColumnIndex;
 
 
                     // Restores the same green or default colours that RowPrePaint would give this
