@@ -258,7 +258,6 @@ namespace VALTALIN
 
                             foreach (KeyValuePair<int, List<Info>> kvp in data)
                             {
-                                int id = kvp.Key;
                                 List<Info> infoList = kvp.Value;
                                 foreach (Info info in infoList)
                                 {
@@ -306,14 +305,11 @@ namespace VALTALIN
             progressIndicator1.Visible = false;
 
         }
-        public void stok_cek(string con_string, int pageDataa, int pageNumberr)
+        public void stok_cek(string con_string, int pageData, int pageNumber)
         {
             totalPage = "0";
             totalRow = "0";
-            // These locals hide the pager fields of the same name. The method works only on the
-            // values passed in and never moves the form's pager.
-            int pageData1 = pageDataa;
-            int pageNumber1 = pageNumberr;
+            // The method works only on the values passed in and never moves the form's pager.
 
             DataTable dataTable = new DataTable();
             dataTable.Columns.Add("PRESTAID", typeof(string));
@@ -329,7 +325,7 @@ namespace VALTALIN
 
             // Rows to skip before this page. Example: page 3 with 50 per page gives offset 100, so
             // rows 101 to 150 come back.
-            int offset = (pageNumber1 - 1) * pageData1;
+            int offset = (pageNumber - 1) * pageData;
 
             string query = "";
             if(listeTuru == 0)
@@ -379,9 +375,9 @@ namespace VALTALIN
             MySqlCommand cmd = new MySqlCommand(query, conn);
             // @p1 and @p3 must hold the same page size. Otherwise the page count from the subquery
             // would not match the rows per page from LIMIT.
-            cmd.Parameters.AddWithValue("@p1", pageData1); // Kaç kayıt gösterilecek.
+            cmd.Parameters.AddWithValue("@p1", pageData); // Kaç kayıt gösterilecek.
             cmd.Parameters.AddWithValue("@p2", offset); // Kaçıncı kayıt gösterimi devam edecek.
-            cmd.Parameters.AddWithValue("@p3", pageData1); // Kaç kayıt gösterilecek.
+            cmd.Parameters.AddWithValue("@p3", pageData); // Kaç kayıt gösterilecek.
             conn.Open();
             using (MySqlDataReader reader = cmd.ExecuteReader())
             {
@@ -443,9 +439,9 @@ namespace VALTALIN
                     stok_datagrid.ContextMenuStrip = contextMenu;
 
                     // Example: page 2 of 60 rows with 50 per page shows "51 - 60".
-                    sayfa_info.Text = "Sayfa " + pageNumber1.ToString() + " / " + totalPage;
-                    int start_index = (pageNumber1 - 1) * Convert.ToInt32(pageData1) + 1;
-                    int end_index = Math.Min(pageNumber1 * Convert.ToInt32(pageData1), Convert.ToInt32(totalRow));
+                    sayfa_info.Text = "Sayfa " + pageNumber.ToString() + " / " + totalPage;
+                    int start_index = (pageNumber - 1) * pageData + 1;
+                    int end_index = Math.Min(pageNumber * pageData, Convert.ToInt32(totalRow));
                     sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + start_index.ToString() + " - " + end_index.ToString() + " arasındaki kayıtlar listeleniyor";
 
                 }));
@@ -453,12 +449,10 @@ namespace VALTALIN
 
             conn.Close();
         }
-        private void stok_cek_search(string con_string, int pageDataa, int pageNumberr, string search)
+        private void stok_cek_search(string con_string, int pageData, int pageNumber, string search)
         {
             totalPage = "0";
             totalRow = "0";
-            int pageData1 = pageDataa;
-            int pageNumber1 = pageNumberr;
 
             DataTable dataTable = new DataTable();
             dataTable.Columns.Add("PRESTAID", typeof(string));
@@ -472,7 +466,7 @@ namespace VALTALIN
             dataTable.Columns.Add("ESITLENMEID", typeof(string));
             using MySqlConnection conn = new MySqlConnection(con_string);
 
-            int offset = (pageNumber1 - 1) * pageData1;
+            int offset = (pageNumber - 1) * pageData;
 
             string query = "";
 
@@ -630,9 +624,9 @@ namespace VALTALIN
             
 
             MySqlCommand cmd = new MySqlCommand(query, conn);
-            cmd.Parameters.AddWithValue("@p1", pageData1); // Kaç kayıt gösterilecek.
+            cmd.Parameters.AddWithValue("@p1", pageData); // Kaç kayıt gösterilecek.
             cmd.Parameters.AddWithValue("@p2", offset); // Kaçıncı kayıt gösterimi devam edecek.
-            cmd.Parameters.AddWithValue("@p3", pageData1); // Kaç kayıt gösterilecek.
+            cmd.Parameters.AddWithValue("@p3", pageData); // Kaç kayıt gösterilecek.
             // CONCAT('%', @search, '%') turns the text into a contains-match on each listed
             // column.
             cmd.Parameters.AddWithValue("@search", search);
@@ -687,8 +681,8 @@ namespace VALTALIN
                     stok_datagrid.ContextMenuStrip = contextMenu;
 
                     sayfa_info.Text = "Sayfa " + pageNumber1Search.ToString() + " / " + totalPage;
-                    int start_index = (pageNumber1Search - 1) * Convert.ToInt32(pageData1Search) + 1;
-                    int end_index = Math.Min(pageNumber1Search * Convert.ToInt32(pageData1Search), Convert.ToInt32(totalRow));
+                    int start_index = (pageNumber1Search - 1) * pageData1Search + 1;
+                    int end_index = Math.Min(pageNumber1Search * pageData1Search, Convert.ToInt32(totalRow));
                     sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + start_index.ToString() + " - " + end_index.ToString() + " arasındaki kayıtlar listeleniyor";
 
                 }));
@@ -1201,7 +1195,6 @@ namespace VALTALIN
             {
                 foreach (DataGridViewCell cell in stok_datagrid.Rows[e.RowIndex].Cells)
                 {
-                    int targetedColIndex = cell.ColumnIndex;
                     // Satırın üzerine gelindiğinde hover olayını gerçekleştir.
                     cell.Style.BackColor = System.Drawing.Color.FromArgb(198, 226, 255);
                 }
@@ -1264,7 +1257,6 @@ namespace VALTALIN
                 }
                 foreach (DataGridViewCell cell in stok_datagrid.Rows[e.RowIndex].Cells)
                 {
-                    int targetedColIndex = cell.ColumnIndex;
                     if (VEGASTOKKODU != "")
                     {
                         cell.Style.BackColor = System.Drawing.Color.Green;
