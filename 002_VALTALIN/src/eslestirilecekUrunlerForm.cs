@@ -98,7 +98,6 @@ namespace VALTALIN
                             var fileInfos = JsonConvert.DeserializeObject<Dictionary<int, List<Info>>>(json);
                             foreach (var kvp in fileInfos)
                             {
-                                int id = kvp.Key;
                                 var infoList = kvp.Value;
                                 foreach (var info in infoList)
                                 {
@@ -140,11 +139,9 @@ namespace VALTALIN
 
         }
 
-        private void presta_stok_cek(string con_string, int pageDataa, int pageNumberr)
+        private void presta_stok_cek(string con_string, int pageData, int pageNumber)
         {
 
-            int pageData = pageDataa;
-            int pageNumber = pageNumberr;
             DataTable dt = new DataTable();
             dt.Columns.Add("ID", typeof(string));
             dt.Columns.Add("STOKADI", typeof(string));
@@ -182,7 +179,7 @@ namespace VALTALIN
                         string vegastokkodu = reader["vega_stokkodu"].ToString();
                         totalPage = reader["TotalPages"].ToString();
                         totalRow = reader["TotalRowCount"].ToString();
-                        dt.Rows.Add(new object[] { id,stok_adi, stok_kodu, stok_mik, vegastokkodu });
+                        dt.Rows.Add(id,stok_adi, stok_kodu, stok_mik, vegastokkodu);
                     }
                     this.dt = dt;
                     this.Invoke(new Action(() =>
@@ -206,8 +203,8 @@ namespace VALTALIN
                         presta_stok_datagrid.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.EnableResizing;
                         presta_stok_datagrid.RowHeadersVisible = false;
                         sayfa_info.Text = "Sayfa " + pageNumber1.ToString() + " / " + totalPage;
-                        int sayi_min = (pageNumber1 - 1) * Convert.ToInt32(pageData1) + 1;
-                        int sayi_max = Math.Min(pageNumber1 * Convert.ToInt32(pageData1), Convert.ToInt32(totalRow));
+                        int sayi_min = (pageNumber1 - 1) * pageData1 + 1;
+                        int sayi_max = Math.Min(pageNumber1 * pageData1, Convert.ToInt32(totalRow));
                         sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + sayi_min.ToString() + " - " + sayi_max.ToString() + " arasındaki kayıtlar listeleniyor";
                     }));
                 }
@@ -215,12 +212,10 @@ namespace VALTALIN
             con.Close();
         }
 
-        private void stok_cek_search(string con_string,int pageDataa,int pageNumberr,string search)
+        private void stok_cek_search(string con_string,int pageData,int pageNumber,string search)
         {
             totalPage = "0";
             totalRow = "0";
-            int pageData = pageDataa;
-            int pageNumber = pageNumberr;
             DataTable dt = new DataTable();
             dt.Columns.Add("ID", typeof(string));
             dt.Columns.Add("STOKADI", typeof(string));
@@ -284,7 +279,7 @@ namespace VALTALIN
                         string vegastokkodu = reader["vega_stokkodu"].ToString();
                         totalPage = reader["TotalPages"].ToString();
                         totalRow = reader["TotalRowCount"].ToString();
-                        dt.Rows.Add(new object[] { id, stok_adi, stok_kodu, stok_mik, vegastokkodu });
+                        dt.Rows.Add(id, stok_adi, stok_kodu, stok_mik, vegastokkodu);
                     }
                 }
                 this.dt = dt;
@@ -309,8 +304,8 @@ namespace VALTALIN
                     presta_stok_datagrid.Columns[4].Visible = false;
                     presta_stok_datagrid.ContextMenuStrip = contextMenu;
                     sayfa_info.Text = "Sayfa " + pageNumber1Search.ToString() + " / " + totalPage;
-                    int sayi_min = (pageNumber1Search - 1) * Convert.ToInt32(pageData1Search) + 1;
-                    int sayi_max = Math.Min(pageNumber1Search * Convert.ToInt32(pageData1Search), Convert.ToInt32(totalRow));
+                    int sayi_min = (pageNumber1Search - 1) * pageData1Search + 1;
+                    int sayi_max = Math.Min(pageNumber1Search * pageData1Search, Convert.ToInt32(totalRow));
                     sayfa_kayit_info.Text = "Toplam " + totalRow + " kayıttan " + sayi_min.ToString() + " - " + sayi_max.ToString() + " arasındaki kayıtlar listeleniyor";
                 }));
             }
@@ -327,8 +322,7 @@ namespace VALTALIN
                 {
                 }
             });
-            bool result = System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
-            return result;
+            return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
         }
 
         private async void pictureBox1_Click(object sender, EventArgs e)
@@ -525,9 +519,9 @@ namespace VALTALIN
             else
             {
                 // The grid is read here, on the UI thread, before the work moves to a worker.
-                int columnIndex1 = presta_stok_datagrid.SelectedCells[0].RowIndex;
-                string id = presta_stok_datagrid.Rows[columnIndex1].Cells[0].Value.ToString();
-                string prestastokkodu = presta_stok_datagrid.Rows[columnIndex1].Cells[2].Value.ToString();
+                int selectedrowindex = presta_stok_datagrid.SelectedCells[0].RowIndex;
+                string id = presta_stok_datagrid.Rows[selectedrowindex].Cells[0].Value.ToString();
+                string prestastokkodu = presta_stok_datagrid.Rows[selectedrowindex].Cells[2].Value.ToString();
                 progressIndicator1.Visible = true;
                 progressIndicator1.BackColor = Color.White;
                 progressIndicator1.P_AnimationColor = Color.White;
@@ -565,27 +559,27 @@ namespace VALTALIN
         internal static bool eslestir(string connectionString, string id, string prestastokkodu, int esitlenecek_urun_idd, string esitlenecek_stok_koduu, string esitlenecek_mal_cinsii)
         {
             bool eslesti = false;
-            int char_codee = 0;
+            int referans_bos = 0;
             if (prestastokkodu == "" || prestastokkodu == null)
             {
                 prestastokkodu = esitlenecek_stok_koduu;
-                char_codee = 1;
+                referans_bos = 1;
             }
             using MySqlConnection vegaesitlenencon = new MySqlConnection(connectionString);
             string vegaesitlenenquery = "SELECT * FROM vega_esitlenen_urunler WHERE vega_stokkodu = @p1";
-            MySqlCommand vegaesitleneninsertcommand = new MySqlCommand(vegaesitlenenquery, vegaesitlenencon);
-            vegaesitleneninsertcommand.Parameters.AddWithValue("@p1", esitlenecek_stok_koduu);
+            MySqlCommand vegaesitlenencommand = new MySqlCommand(vegaesitlenenquery, vegaesitlenencon);
+            vegaesitlenencommand.Parameters.AddWithValue("@p1", esitlenecek_stok_koduu);
             vegaesitlenencon.Open();
-            using (MySqlDataReader vegaesitlenenreader = vegaesitleneninsertcommand.ExecuteReader())
+            using (MySqlDataReader vegaesitlenenreader = vegaesitlenencommand.ExecuteReader())
             {
                 if (!vegaesitlenenreader.HasRows)
                 {
                     using MySqlConnection prestaesitlenencon = new MySqlConnection(connectionString);
                     string prestaesitlenenquery = "SELECT * FROM vega_esitlenen_urunler WHERE presta_stok_kodu = @p1";
-                    MySqlCommand prestaesitleneninsertcommand = new MySqlCommand(prestaesitlenenquery, prestaesitlenencon);
-                    prestaesitleneninsertcommand.Parameters.AddWithValue("@p1", prestastokkodu);
+                    MySqlCommand prestaesitlenencommand = new MySqlCommand(prestaesitlenenquery, prestaesitlenencon);
+                    prestaesitlenencommand.Parameters.AddWithValue("@p1", prestastokkodu);
                     prestaesitlenencon.Open();
-                    using (MySqlDataReader prestaesitlenenreader = prestaesitleneninsertcommand.ExecuteReader())
+                    using (MySqlDataReader prestaesitlenenreader = prestaesitlenencommand.ExecuteReader())
                     {
                         if (!prestaesitlenenreader.HasRows)
                         {
@@ -602,7 +596,7 @@ namespace VALTALIN
                             con2.Close();
                             if (inserted > 0)
                             {
-                                if (char_codee == 1)
+                                if (referans_bos == 1)
                                 {
                                     using MySqlConnection con3 = new MySqlConnection(connectionString);
                                     string query3 = "UPDATE ps_product SET reference = @p1 WHERE id_product = @p2";
@@ -610,24 +604,24 @@ namespace VALTALIN
                                     updatecommand.Parameters.AddWithValue("@p1", prestastokkodu);
                                     updatecommand.Parameters.AddWithValue("@p2", Convert.ToInt32(id));
                                     con3.Open();
-                                    int update = updatecommand.ExecuteNonQuery();
+                                    updatecommand.ExecuteNonQuery();
                                     con3.Close();
                                 }
 
                                 string filePath = AppDomain.CurrentDomain.BaseDirectory + "\\eslestirilenStoklar.json";
-                                List<Product> savedFiles;
+                                List<Product> eslestirilenStoklar;
                                 if (File.Exists(filePath))
                                 {
                                     string existingJson = File.ReadAllText(filePath);
-                                    savedFiles = JsonConvert.DeserializeObject<List<Product>>(existingJson);
+                                    eslestirilenStoklar = JsonConvert.DeserializeObject<List<Product>>(existingJson);
                                 }
                                 else
                                 {
-                                    savedFiles = new List<Product>(); // Dosya yoksa yeni bir liste oluştur
+                                    eslestirilenStoklar = new List<Product>(); // Dosya yoksa yeni bir liste oluştur
                                 }
-                                var fileSavedFiles = new Product { StokKodu= esitlenecek_stok_koduu};
-                                savedFiles.Add(fileSavedFiles);
-                                string json = JsonConvert.SerializeObject(savedFiles, Formatting.Indented);
+                                var eslestirilenStok = new Product { StokKodu= esitlenecek_stok_koduu};
+                                eslestirilenStoklar.Add(eslestirilenStok);
+                                string json = JsonConvert.SerializeObject(eslestirilenStoklar, Formatting.Indented);
                                 File.WriteAllText(filePath, json);
                                 MessageBox.Show("Ürünler başarıyla eşitlendi.", "Bilgi", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 eslesti = true;
@@ -669,7 +663,7 @@ namespace VALTALIN
         {
             IntPtr hwnd = Handle;
             int style = GetWindowLong(hwnd, -16); // GWL_STYLE
-            style &= ~0x00010000; // Maximize düğmesini kaldırmak için stili değiştirin
+            style &= ~WS_MAXIMIZEBOX; // Maximize düğmesini kaldırmak için stili değiştirin
             SetWindowLong(hwnd, -16, style);
         }
 
@@ -677,10 +671,9 @@ namespace VALTALIN
         {
             if (e.RowIndex >= 0)
             {
-                foreach (var hc in presta_stok_datagrid.Rows[e.RowIndex].Cells)
+                foreach (DataGridViewCell cell in presta_stok_datagrid.Rows[e.RowIndex].Cells)
                 {
-                    var columnindexx = ((DataGridViewCell)hc).ColumnIndex;
-                    ((DataGridViewCell)hc).Style.BackColor = Color.FromArgb(198, 226, 255);
+                    cell.Style.BackColor = Color.FromArgb(198, 226, 255);
                     
                 }
             }
@@ -697,20 +690,19 @@ namespace VALTALIN
                 {
                     vegaStokKodu = row.Cells["VEGASTOKKODU"].Value.ToString();
                 }
-                foreach (var hc in presta_stok_datagrid.Rows[e.RowIndex].Cells)
+                foreach (DataGridViewCell cell in presta_stok_datagrid.Rows[e.RowIndex].Cells)
                 {
-                    var columnindexx = ((DataGridViewCell)hc).ColumnIndex;
                     if (vegaStokKodu != "")
                     {
                         // Satırın arka plan rengini değiştir
-                        ((DataGridViewCell)hc).Style.BackColor = Color.Green;
-                        ((DataGridViewCell)hc).Style.ForeColor = Color.White;
+                        cell.Style.BackColor = Color.Green;
+                        cell.Style.ForeColor = Color.White;
                     }
                     else
                     {
                         // Diğer satırlar için varsayılan renkleri kullan
-                        ((DataGridViewCell)hc).Style.BackColor = presta_stok_datagrid.DefaultCellStyle.BackColor;
-                         ((DataGridViewCell)hc).Style.ForeColor = presta_stok_datagrid.DefaultCellStyle.ForeColor;
+                        cell.Style.BackColor = presta_stok_datagrid.DefaultCellStyle.BackColor;
+                         cell.Style.ForeColor = presta_stok_datagrid.DefaultCellStyle.ForeColor;
                     }
                 }
             }
