@@ -515,22 +515,22 @@ namespace VALTALIN
                 return;
             }
 
-            using (AssemblyInstaller p = new AssemblyInstaller())
+            using (AssemblyInstaller assemblyInstaller = new AssemblyInstaller())
             {
-                p.UseNewContext = true;
-                p.Path = path;
-                System.Collections.IDictionary st = new System.Collections.Hashtable();
+                assemblyInstaller.UseNewContext = true;
+                assemblyInstaller.Path = path;
+                System.Collections.IDictionary savedState = new System.Collections.Hashtable();
                 try
                 {
-                    p.Install(st);
-                    p.Commit(st);
+                    assemblyInstaller.Install(savedState);
+                    assemblyInstaller.Commit(savedState);
                 }
                 catch (Exception e)
                 {
                     MessageBox.Show("Hata: " + e.Message);
                     try
                     {
-                        p.Rollback(st);
+                        assemblyInstaller.Rollback(savedState);
                     }
                     catch { }
                     throw;
